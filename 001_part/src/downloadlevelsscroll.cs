@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds one tile per downloaded level from the saved "ulevels" string.
+/// </summary>
+public class downloadlevelsscroll : MonoBehaviour {
+
+	public GameObject downloadbuttonsholder;
+	GUITexture hitareaforbuttons;
+	
+	int count;
+	public float alphaa = 1;
+	int newCount = 1;
+	public Texture[] aa;
+	public static downloadlevelsscroll mee;
+	void Start () {
+		mee=this;
+
+	}
+
+	public void setDownloadedItems()
+	{
+		string[] bb = PlayerPrefs.GetString ("ulevels").Split('_');
+		print ("user player pref=="+PlayerPrefs.GetString ("ulevels"));
+		// No length filter here, so an empty pref still makes one tile with an empty name.
+		for (int i = 0; i < bb.Length; i++) {
+						// Uses the same 1/5.3 spacing as the created-levels row.
+						GameObject obj =  Instantiate(Resources.Load("Downloadlevelsicon"),new Vector3(0.01f+i/5.3f,0.01f,1),Quaternion.identity)as GameObject;
+						obj.name = "tile" + (i + 1);
+						obj.transform.parent=downloadbuttonsholder.transform;
+						obj.GetComponent<prevDonloaded>().levelName = bb[i];
+				}
+		}
+
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Gives its name a parent suffix, then fits a GUITexture by that name.
+/// </summary>
+public class fittext : MonoBehaviour {
+
+	GUITexture aa;
+
+	void Start () {
+		// Children of "NewLevelComplete" keep their plain name; others become e.g. "Homea_Panel".
+		if(transform .parent != null && transform .parent.name != "NewLevelComplete") 
+			name = name + "a_" + transform .parent.name;
+		aa = GUIItils.FindAndFit (name);
+		if(name == "Home")
+		{
+		}
+	}
+
+
+}
