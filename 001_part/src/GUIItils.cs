@@ -3,13 +3,13 @@ using UnityEngine;
 public class GUIItils : MonoBehaviour
 {
 
-    static float zval;
+    public static float zval;
 
     static float xval;
 
     static float xdashval;
 
-    static float ydashval;
+    public static float ydashval;
 
     public static float buttonwidth;
 
@@ -39,6 +39,14 @@ public class GUIItils : MonoBehaviour
     static void zfun()
     {
         zval = xval * ydashval;
+    }
+
+    public static void buttoncalculations(float buttonwidth, float buttonheight, float pageres, float minscreen)
+    {
+        xfun(buttonwidth, buttonheight);
+        xdashfun(buttonwidth, pageres, minscreen);
+        ydashfun(minscreen, xdashval);
+        zfun();
     }
 
 

@@ -52,8 +52,8 @@ Texture2D NewlevelscoreGui;
 		// time run only on the first entry after a button press resets it to zero.
 		if (count == 0 && Menu.Isdialymode == false) {
 			foreach (Transform item in transform) {
-				Guitexscale.buttoncalculations (item.GetComponent<GUITexture> ().pixelInset.width, item.GetComponent<GUITexture> ().pixelInset.height, 1280, 720);
-				item.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				GUIItils.buttoncalculations (item.GetComponent<GUITexture> ().pixelInset.width, item.GetComponent<GUITexture> ().pixelInset.height, 1280, 720);
+				item.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
 			}
 			count++;
 			Minutes = Mathf.Abs (Leveltarget.roundedRestSeconds / 60);
@@ -66,8 +66,8 @@ Texture2D NewlevelscoreGui;
 		if (Menu.Isdialymode == true) {
 			foreach (Transform item in transform) {
 
-				Guitexscale.buttoncalculations (item.GetComponent<GUITexture> ().pixelInset.width, item.GetComponent<GUITexture> ().pixelInset.height, 1280, 720);
-				item.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+				GUIItils.buttoncalculations (item.GetComponent<GUITexture> ().pixelInset.width, item.GetComponent<GUITexture> ().pixelInset.height, 1280, 720);
+				item.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
 			}
 		}
 

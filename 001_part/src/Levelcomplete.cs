@@ -59,7 +59,7 @@ public class Levelcomplete : MonoBehaviour {
 		}
 		
 		
-		// The scaling feeds each child's current inset size back into Guitexscale. Running it a
+		// The scaling feeds each child's current inset size back into GUIItils. Running it a
 		// second time would start from already-scaled sizes, so it must run only once per reset of
 		// i.
 		if(i==0)
@@ -68,20 +68,20 @@ public class Levelcomplete : MonoBehaviour {
 			foreach(Transform child in this.transform)
 			{
 				// Uses a 1280x720 reference. The new inset sits at 0,0, and both width and height
-				// are Screen.width divided by values that this call leaves in Guitexscale.
-				Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
-				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/Guitexscale.ydashval),Screen.width/Guitexscale.zval);	
+				// are Screen.width divided by values that this call leaves in GUIItils.
+				GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
+				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/GUIItils.ydashval),Screen.width/GUIItils.zval);	
 			}
 			foreach(Transform child in Confirmpopup.transform)
 			{
-				Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
-				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/Guitexscale.ydashval),Screen.width/Guitexscale.zval);	
+				GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
+				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/GUIItils.ydashval),Screen.width/GUIItils.zval);	
 				child.GetComponent<GUITexture>().enabled=false;
 			}
 			foreach(Transform child in Confirmationpopup.transform)
 			{
-				Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
-				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/Guitexscale.ydashval),Screen.width/Guitexscale.zval);	
+				GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720f);
+				child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,(Screen.width/GUIItils.ydashval),Screen.width/GUIItils.zval);	
 			}
 		
 			 // Abs shows negative values as positive. With an integer value of 125, this gives 2

@@ -84,8 +84,8 @@ public class Leveltarget : MonoBehaviour
             {
                 // Each hint texture is rescaled against a 1280x720 reference. Both the width and
                 // the height are divided from Screen.width.
-                Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
-                child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+                GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+                child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
             }
 
         }
@@ -93,15 +93,15 @@ public class Leveltarget : MonoBehaviour
 
         foreach (Transform child in Pausesetup)
         {
-            Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
-            child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+            child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
         }
 
 
         foreach (Transform child in GameObject.Find("Controls").transform)
         {
-            Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
-            child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+            GUIItils.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+            child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
         }
     }
 

@@ -44,9 +44,9 @@ public class NormalLevelcomplete : MonoBehaviour
 				foreach (Transform b in transform) {
 						// Each child texture is rescaled from a 1280×720 layout. Width and height
 						// are both derived from Screen.width.
-						Guitexscale.buttoncalculations (b.GetComponent<GUITexture> ().pixelInset.width, b.GetComponent<GUITexture> ().pixelInset.height, 1280f, 720f);
+						GUIItils.buttoncalculations (b.GetComponent<GUITexture> ().pixelInset.width, b.GetComponent<GUITexture> ().pixelInset.height, 1280f, 720f);
 						b.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, 
-		                                                     Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+		                                                     Screen.width / GUIItils.ydashval, Screen.width / GUIItils.zval);
 
 				}
 

@@ -9,7 +9,7 @@ public class UserLevels_BM : MonoBehaviour {
 	public GameObject userLevelsPop,createPop1,createPop2,downloadPop;
 	float val=1000;
 	public UnityEngine.UI.Scrollbar scroll,scroll2;
-	public SlidercreatelvlControlHorizontal userCreatedLvlsScriptRef;
+	public createlevelsscroll userCreatedLvlsScriptRef;
     void OnEnable()
     {
     }
@@ -79,12 +79,12 @@ public class UserLevels_BM : MonoBehaviour {
 	{
 		Close ();
 		createPop1.SetActive (true);
-		SlidercreatelvlControlHorizontal.mee.setCreatedItems ();
+		createlevelsscroll.mee.setCreatedItems ();
 	}
 	public void OpenDownloadedLevels()
 	{
 		Close ();
 		downloadPop.SetActive (true);
-		SliderControlHorizontal.mee.setDownloadedItems ();
+		downloadlevelsscroll.mee.setDownloadedItems ();
 	}
 }

@@ -43,12 +43,12 @@ public class UserlvlBtns : MonoBehaviour {
 			{
 				Menu_Vallavex.DownloadlvlUp();
 				Menu_Vallavex.userlvlDown();
-				SliderControlHorizontal.mee.setDownloadedItems();
+				downloadlevelsscroll.mee.setDownloadedItems();
 			}
 			if(GameObject.Find("create").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{
 			
-				SlidercreatelvlControlHorizontal.mee.setCreatedItems();
+				createlevelsscroll.mee.setCreatedItems();
 				Menu_Vallavex.CreatelvlUp();
 				Menu_Vallavex.userlvlDown();
 			}

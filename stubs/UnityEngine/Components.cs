@@ -49,6 +49,7 @@ namespace UnityEngine
 		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
+		public void PlayDelayed(float delay) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
 
@@ -150,11 +151,23 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 
+	public struct ContactPoint
+	{
+		public Collider thisCollider { get; internal set; }
+		public Collider otherCollider { get; internal set; }
+	}
+
 	public class Collision
 	{
 		public GameObject gameObject { get; private set; }
 		public Collider collider { get; private set; }
-		internal Collision(GameObject other, Collider collider) { gameObject = other; this.collider = collider; }
+		public ContactPoint[] contacts { get; private set; }
+		internal Collision(GameObject other, Collider collider, Collider own)
+		{
+			gameObject = other;
+			this.collider = collider;
+			contacts = new[] { new ContactPoint { thisCollider = own, otherCollider = collider } };
+		}
 	}
 
 	public class Collision2D

@@ -47,7 +47,7 @@ namespace UnityEngine
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		/// <summary>Moves the mouse; with press, button 0 goes down in the next frame.</summary>
+		/// <summary>Moves the mouse and holds button 0 down (press) or lets it go, from the next frame on.</summary>
 		public static void SetMouse(float x, float y, bool press) { Input.SetMouse(x, y, press); }
 
 		/// <summary>Holds a key (a KeyCode name) or an input button for the next frame.</summary>
@@ -111,7 +111,7 @@ namespace UnityEngine
 			bool is2D = own is Collider2D;
 			bool trigger = own is Collider2D ? ((Collider2D)own).isTrigger : own is Collider && ((Collider)own).isTrigger;
 			string message = (trigger ? "OnTrigger" : "OnCollision") + (enter ? "Enter" : "Exit") + (is2D ? "2D" : "");
-			object arg = trigger ? theirs : is2D ? (object)new Collision2D(other, theirs as Collider2D, own as Collider2D) : new Collision(other, theirs as Collider);
+			object arg = trigger ? theirs : is2D ? (object)new Collision2D(other, theirs as Collider2D, own as Collider2D) : new Collision(other, theirs as Collider, own as Collider);
 			List<GameObject> receivers = new List<GameObject> { self };
 			if (self.GetComponent<Rigidbody>() == null && self.GetComponent<Rigidbody2D>() == null)
 				for (Transform p = self.transform.parentTransform; p != null; p = p.parentTransform)
@@ -384,7 +384,8 @@ namespace UnityEngine
 				foreach (object o in (IList)v) l.Add(CopyValue(o, map));
 				return l;
 			}
-			if (v is UnityEventBase) return ((UnityEventBase)v).Copy(map);
+			// Listeners added by scripts are not copied: the copy's scripts add their own.
+			if (v is UnityEvent) return Activator.CreateInstance(v.GetType(), true);
 			return v;
 		}
 

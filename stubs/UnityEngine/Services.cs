@@ -33,32 +33,33 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Space, O, P, UpArrow, DownArrow, RightArrow, LeftArrow }
 
+	/// <summary>The mouse is held from the frame the host presses it until the host lets go.</summary>
 	public static class Input
 	{
 		static Vector3 mouse;
-		static bool pressNext, pressNow;
+		static bool held, wasHeld, heldNow;
 		static readonly HashSet<string> heldNext = new HashSet<string>();
-		static readonly HashSet<string> heldNow = new HashSet<string>();
+		static readonly HashSet<string> keysNow = new HashSet<string>();
 
 		public static Vector3 mousePosition { get { return mouse; } }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && pressNow; }
-		public static bool GetKey(KeyCode key) { return heldNow.Contains(key.ToString()); }
-		public static bool GetKeyDown(KeyCode key) { return heldNow.Contains(key.ToString()); }
-		public static bool anyKeyDown { get { return heldNow.Count > 0 || pressNow; } }
-		public static bool GetButton(string buttonName) { return heldNow.Contains(buttonName); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && heldNow && !wasHeld; }
+		public static bool GetMouseButton(int button) { return button == 0 && heldNow; }
+		public static bool GetKey(KeyCode key) { return keysNow.Contains(key.ToString()); }
+		public static bool GetKeyDown(KeyCode key) { return keysNow.Contains(key.ToString()); }
+		public static bool anyKeyDown { get { return keysNow.Count > 0 || GetMouseButtonDown(0); } }
+		public static bool GetButton(string buttonName) { return keysNow.Contains(buttonName); }
 
-		internal static void SetMouse(float x, float y, bool press) { mouse = new Vector3(x, y, 0); pressNext |= press; }
+		internal static void SetMouse(float x, float y, bool press) { mouse = new Vector3(x, y, 0); held = press; }
 		internal static void Hold(string name) { heldNext.Add(name); }
 		internal static void BeginFrame()
 		{
-			pressNow = pressNext;
-			pressNext = false;
-			heldNow.Clear();
-			heldNow.UnionWith(heldNext);
+			heldNow = held;
+			keysNow.Clear();
+			keysNow.UnionWith(heldNext);
 			heldNext.Clear();
 		}
-		internal static void EndFrame() { pressNow = false; heldNow.Clear(); }
-		internal static void Reset() { mouse = Vector3.zero; pressNext = pressNow = false; heldNext.Clear(); heldNow.Clear(); }
+		internal static void EndFrame() { wasHeld = heldNow; keysNow.Clear(); }
+		internal static void Reset() { mouse = Vector3.zero; held = wasHeld = heldNow = false; heldNext.Clear(); keysNow.Clear(); }
 	}
 
 	public static class Application
@@ -157,12 +158,7 @@ namespace UnityEngine.Events
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-	public abstract class UnityEventBase
-	{
-		internal abstract UnityEventBase Copy(Dictionary<object, object> map);
-	}
-
-	public class UnityEvent : UnityEventBase
+	public class UnityEvent
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
@@ -175,20 +171,6 @@ namespace UnityEngine.Events
 				try { a(); }
 				catch (Exception e) { Debug.LogException(e); }
 			}
-		}
-
-		/// <summary>A copied event calls the copies of listeners that belong to the copied objects.</summary>
-		internal override UnityEventBase Copy(Dictionary<object, object> map)
-		{
-			UnityEvent copy = (UnityEvent)Activator.CreateInstance(GetType(), true);
-			foreach (UnityAction a in listeners)
-			{
-				object target;
-				copy.listeners.Add(a.Target != null && map.TryGetValue(a.Target, out target)
-					? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, a.Method)
-					: a);
-			}
-			return copy;
 		}
 	}
 }

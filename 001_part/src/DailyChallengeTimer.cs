@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DailyChallengeTimer : MonoBehaviour {
+
+	public static bool DailyChallangeActive = false;
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The level board: one Tile per server level, listed from a given level number.
+/// currentlevel_editor counts the board levels finished, saved as Editor_levelsplayed.
+/// </summary>
+public class SliderControlVertical : MonoBehaviour {
+
+	public static SliderControlVertical mee;
+	public static int currentlevel_editor = 1;
+	public static bool levelboardopened = false;
+	public GameObject levelBoard;
+	public int tilesPerPage = 100;
+	public float spaceBetween = 0.1f;
+	private List<GameObject> tiles = new List<GameObject>();
+
+	void Awake(){
+		mee = this;
+		currentlevel_editor = PlayerPrefManager.getIntVal(PlayerPrefManager.Editor_levelsplayed, 1);
+	}
+
+	public void OpenBoard(){
+		levelBoard.SetActive(true);
+		levelboardopened = true;
+	}
+
+	public void clearTiles(){
+		foreach(GameObject tile in tiles)
+			Destroy(tile);
+		tiles.Clear();
+	}
+
+	/// <summary>
+	/// Lists the server's levels from number first (counted from 1, in upload order).
+	/// </summary>
+	public void createTiles(int first){
+		int i = 0;
+		foreach(LevelServer.Level level in LevelServer.List(first, tilesPerPage)){
+			GameObject tile = (GameObject)Instantiate(Resources.Load("Tile"), new Vector3(0.1f, 0.8f - i * spaceBetween, 1), Quaternion.identity);
+			tile.transform.parent = levelBoard.transform;
+			LVO voo = new LVO();
+			voo.levelname = level.code;
+			voo.uname = level.maker;
+			voo.played = level.plays.ToString();
+			tile.GetComponent<Tile>().TimeMsg(voo);
+			tiles.Add(tile);
+			i++;
+		}
+	}
+}
