@@ -20,11 +20,6 @@ public class SliderControlVertical : MonoBehaviour {
 		currentlevel_editor = PlayerPrefManager.getIntVal(PlayerPrefManager.Editor_levelsplayed, 1);
 	}
 
-	public void OpenBoard(){
-		levelBoard.SetActive(true);
-		levelboardopened = true;
-	}
-
 	public void clearTiles(){
 		foreach(GameObject tile in tiles)
 			Destroy(tile);
@@ -32,9 +27,11 @@ public class SliderControlVertical : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Lists the server's levels from number first (counted from 1, in upload order).
+	/// Opens the board on the server's levels from number first (counted from 1, in upload order).
 	/// </summary>
 	public void createTiles(int first){
+		levelBoard.SetActive(true);
+		levelboardopened = true;
 		int i = 0;
 		foreach(LevelServer.Level level in LevelServer.List(first, tilesPerPage)){
 			GameObject tile = (GameObject)Instantiate(Resources.Load("Tile"), new Vector3(0.1f, 0.8f - i * spaceBetween, 1), Quaternion.identity);

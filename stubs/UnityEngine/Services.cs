@@ -73,11 +73,12 @@ namespace UnityEngine
 		public static void Log(object message) { Engine.Log.Add(Convert.ToString(message)); Console.WriteLine(message); }
 		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
+		/// <summary>Kept in Engine.Exceptions; printed the first time each one appears, as a collapsed console shows it.</summary>
 		public static void LogException(Exception e)
 		{
 			string line = "Exception: " + e.GetType().Name + ": " + e.Message + " " + FirstFrame(e);
+			if (!Engine.Exceptions.Contains(line)) Log(line);
 			Engine.Exceptions.Add(line);
-			Log(line);
 		}
 		static string FirstFrame(Exception e)
 		{

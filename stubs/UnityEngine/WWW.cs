@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's WWW download (see README): http(s) through .NET's HttpClient in
-// the background, file addresses and plain paths read from disk at once.
+// the background, file addresses and plain paths (from the program's folder) read from disk at once.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -23,7 +23,7 @@ namespace UnityEngine
 				});
 			else
 			{
-				string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+				string path = url.StartsWith("file://") ? new Uri(url).LocalPath : Path.Combine(AppContext.BaseDirectory, url);
 				try { load = Task.FromResult(File.ReadAllBytes(path)); }
 				catch (Exception e) { load = Task.FromException<byte[]>(e); }
 			}

@@ -1,0 +1,97 @@
+// The player's side of the start: the commands of the README, run against the engine stand-in.
+using System;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Player
+{
+	public const float FrameTime = 0.02f;
+
+	/// <summary>Installs the scenes and loads the first one.</summary>
+	public static void Start(string scene)
+	{
+		Scenes.Install();
+		SceneManager.LoadScene(scene);
+		Engine.RunFrame(FrameTime);
+	}
+
+	/// <summary>Runs one command line; returns what it has to say (show's report, or why it could not run).</summary>
+	public static string Do(string line)
+	{
+		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return string.Empty;
+		switch (w[0] + "/" + w.Length)
+		{
+			case "press/2": return Press(w[1]);
+			case "click/3":
+				Engine.SetMouse(Number(w[1]), Number(w[2]), true);
+				Engine.RunFrame(FrameTime);
+				Engine.SetMouse(Number(w[1]), Number(w[2]), false);
+				Engine.RunFrame(FrameTime);
+				return string.Empty;
+			case "key/2":
+				Engine.HoldKey(w[1]);
+				Engine.RunFrame(FrameTime);
+				return string.Empty;
+			case "touch/3":
+			case "leave/3":
+				GameObject self = GameObject.Find(w[1]), other = GameObject.Find(w[2]);
+				if (self == null || other == null) return "no active object " + (self == null ? w[1] : w[2]);
+				Engine.Contact(self, other, w[0] == "touch");
+				Engine.RunFrame(FrameTime);
+				return string.Empty;
+			case "wait/2":
+				Wait(Number(w[1]));
+				return string.Empty;
+			case "show/1": return Show();
+		}
+		return "unknown command: " + line;
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Engine.RunFrame(FrameTime);
+	}
+
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static string Press(string name)
+	{
+		GameObject g = GameObject.Find(name);
+		Button b = g == null ? null : g.GetComponent<Button>();
+		if (b == null) return "no active button " + name;
+		if (!b.enabled || !b.interactable) return name + " does not take taps now";
+		b.onClick.Invoke();
+		Engine.RunFrame(FrameTime);
+		return string.Empty;
+	}
+
+	/// <summary>The scene, the texts and buttons of active objects, what IMGUI drew, and the saved progress.</summary>
+	public static string Show()
+	{
+		StringBuilder s = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
+		StringBuilder buttons = new StringBuilder();
+		foreach (GameObject g in Engine.SceneObjects())
+		{
+			if (!g.activeInHierarchy) continue;
+			Text t = g.GetComponent<Text>();
+			GUIText gt = g.GetComponent<GUIText>();
+			TextMesh tm = g.GetComponent<TextMesh>();
+			Button b = g.GetComponent<Button>();
+			if (t != null && t.enabled && t.text != string.Empty) s.Append("text " + g.name + ": " + t.text + "\n");
+			if (gt != null && gt.enabled && gt.text != string.Empty) s.Append("text " + g.name + ": " + gt.text + "\n");
+			if (tm != null && tm.text != string.Empty) s.Append("text " + g.name + ": " + tm.text + "\n");
+			if (b != null && b.enabled && b.interactable) buttons.Append(" " + g.name);
+		}
+		if (buttons.Length > 0) s.Append("buttons:" + buttons + "\n");
+		foreach (string d in Engine.Drawn) s.Append("gui " + d + "\n");
+		s.Append("coins " + StoreManager.GetCoins() + ", cash " + PlayerPrefs.GetInt(gameEnum.Earnedcash)
+			+ ", total score " + PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0)
+			+ ", levels unlocked " + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1)
+			+ ", time scale " + Time.timeScale);
+		return s.ToString();
+	}
+}
