@@ -19,10 +19,9 @@ public static class Scenes
 
 	public static readonly string[] PieceNames = { "Curve90", "One4CircleSmall", "BoxBiglThin" };
 
-	/// <summary>Resets the engine, adds the prefabs that the scripts load, and builds each scene as it loads.</summary>
+	/// <summary>Adds the prefabs that the scripts load, and builds each scene as it loads.</summary>
 	public static void Install()
 	{
-		Engine.Reset();
 		Engine.SetScreen(1280, 720);
 		Engine.Build(AddPrefabs);
 		SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);

@@ -17,6 +17,7 @@ public abstract class GameTest
 		if (initial == null) initial = Snapshot();
 		foreach (KeyValuePair<FieldInfo, object> f in initial) f.Key.SetValue(null, Copy(f.Value));
 		Scenes.EditorTutorial = false;
+		Engine.Reset();
 	}
 
 	static Dictionary<FieldInfo, object> Snapshot()

@@ -175,6 +175,8 @@ public class XMLManager : MonoBehaviour
         yield return xmlData;
         if (xmlData.error != null)
         {
+            LoadingMenuAd1 = true;
+            LoadingExit = true;
         }
         else
         {
