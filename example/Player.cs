@@ -23,6 +23,7 @@ public static class Player
 	{
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return string.Empty;
+		if ((w[0] == "touch" || w[0] == "leave") && w.Length > 3) w = new[] { w[0], w[1], string.Join(" ", w, 2, w.Length - 2) };
 		switch (w[0] + "/" + w.Length)
 		{
 			case "press/2": return Press(w[1]);
@@ -69,7 +70,7 @@ public static class Player
 		return string.Empty;
 	}
 
-	/// <summary>The scene, the texts and buttons of active objects, what IMGUI drew, and the saved progress.</summary>
+	/// <summary>The scene, the texts, images, on-screen GUITextures and buttons of active objects, what IMGUI drew, and the saved progress.</summary>
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
@@ -83,6 +84,15 @@ public static class Player
 			Button b = g.GetComponent<Button>();
 			if (t != null && t.enabled && t.text != string.Empty) s.Append("text " + g.name + ": " + t.text + "\n");
 			if (gt != null && gt.enabled && gt.text != string.Empty) s.Append("text " + g.name + ": " + gt.text + "\n");
+			GUITexture gx = g.GetComponent<GUITexture>();
+			if (gx != null && gx.enabled && gx.color.a > 0)
+			{
+				Rect r = gx.GetScreenRect();
+				if (r.xMax > 0 && r.x < Screen.width && r.yMax > 0 && r.y < Screen.height)
+					s.Append("texture " + g.name + " at " + Mathf.Round(r.x + r.width / 2) + " " + Mathf.Round(r.y + r.height / 2) + "\n");
+			}
+			Image im = g.GetComponent<Image>();
+			if (im != null && im.enabled && im.sprite != null) s.Append("image " + g.name + ": " + im.sprite.name + "\n");
 			if (tm != null && tm.text != string.Empty) s.Append("text " + g.name + ": " + tm.text + "\n");
 			if (b != null && b.enabled && b.interactable) buttons.Append(" " + g.name);
 		}

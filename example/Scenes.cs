@@ -474,11 +474,7 @@ public static class Scenes
 		GameObject results = Obj("Levelcompleteobj", null, -1.5f);
 		results.AddComponent<AudioSource>();
 		string[] names = { "Bg", "Box", "Moregames", "Next", "Replay", "Coins", "Footerup", "Home", "Title", "Share", "Terms", "Selectbutton", "Fb", "Createnew", "LevelscoreGui", "DailyChallenge", "Congrats", "Bonus", "Time" };
-		for (int i = 0; i < names.Length; i++)
-		{
-			GUITexture t = Gui(names[i], results, 0.05f + (i % 5) * 0.19f, 0.1f + (i / 5) * 0.22f).GetComponent<GUITexture>();
-			t.enabled = false;
-		}
+		for (int i = 0; i < names.Length; i++) Gui(names[i], results, 0.05f + (i % 5) * 0.19f, 0.1f + (i / 5) * 0.22f);
 		GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture = Blank("Select");
 		GameObject texts = Obj("ResultTexts", null);
 		foreach (string label in new[] { "Scorelevel", "Totallevelscore", "Flipsscore", "Cash", "lvlcode" })
@@ -486,8 +482,8 @@ public static class Scenes
 		Label("Timebonus", texts, 0.5f, 0.5f, "0");
 		if (!editor) return;
 		foreach (string popup in new[] { "publishsuccses", "spublish" }) Gui(popup, null, 0.3f, -0.5f);
-		Gui("Confirm", Obj("Confirmpopup", null), 0.4f, 0.4f);
-		Gui("Confirmation", Obj("conformationPage", null), 0.4f, 0.4f);
+		Gui("Confirm", Obj("Confirmpopup", null), 0.4f, -0.5f);
+		Gui("Confirmation", Obj("conformationPage", null), 0.4f, -0.5f);
 	}
 
 	/// <summary>Pieces of a user level, loaded from Resources by name.</summary>
@@ -517,6 +513,7 @@ public static class Scenes
 		c.publishScriptRef.codeText = Txt("PublishedCode", publish);
 		c.GameOver = Obj("GameOver", canvas);
 		c.onetimeRef = Obj("ShareUnlock", canvas).AddComponent<oneTimeShare>();
+		Btn("UserLevelsBtn", canvas, c.Continue_UserLevel);
 		return c;
 	}
 
@@ -637,10 +634,11 @@ public static class Scenes
 		lt.Audiosounds = Clips("level", 2);
 		GameObject pause = Obj("Pausesetup", null);
 		lt.Pausesetup = pause.transform;
-		Gui("Pausebg", pause, 0, 0, 1280, 720);
-		Gui("Pausebox", pause, 0.3f, 0.3f, 500, 300);
-		foreach (string b in new[] { "Pausehome", "Pausemoregames", "Pausereplay", "Pausecontinue" }) Gui(b, pause, 1.5f, 0.45f);
-		Gui("Pausesound", pause, 1.5f, 0.45f).AddComponent<MuteMusic>();
+		Gui("Pausebg", pause, 0, 0, 1280, 720).GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0);
+		Gui("Pausebox", pause, 0.3f, 0.3f, 500, 300).GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0);
+		foreach (string b in new[] { "Pausehome", "Pausemoregames", "Pausereplay" }) Gui(b, pause, 1.5f, 0.3f);
+		Gui("Pausesound", pause, 1.5f, 0.3f).AddComponent<MuteMusic>();
+		Gui("Pausecontinue", pause, 1.5f, 0.6f);
 		GameObject controls = Obj("Controls", null);
 		Gui("Accel", controls, 0.85f, 0.05f);
 		Gui("Brake", controls, 0.02f, 0.05f);
