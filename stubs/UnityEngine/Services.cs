@@ -10,18 +10,16 @@ namespace UnityEngine
 		static float scale = 1f;
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float timeScale { get { return scale; } set { scale = value; } }
 
 		internal static void Advance(float seconds)
 		{
 			unscaledDeltaTime = seconds;
-			unscaledTime += seconds;
 			deltaTime = seconds * scale;
 			time += deltaTime;
 		}
-		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0f; scale = 1f; }
+		internal static void Reset() { time = deltaTime = unscaledDeltaTime = 0f; scale = 1f; }
 	}
 
 	public static class Screen
