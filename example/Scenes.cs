@@ -566,6 +566,7 @@ public static class Scenes
 		for (int i = 0; i < PieceNames.Length; i++) Piece(PieceNames[i], parser.levelHolder.gameObject, i * 5);
 
 		EditorBike().AddComponent<RBike>();
+		Box2D(Obj("Ground", null), false);
 		Box2D(Obj("Finish", null, 30), true).gameObject.AddComponent<LevelFinishTrigger>().isEditor = true;
 		FinishLine(40);
 		if (EditorTutorial) Tutorial(canvas, view);
@@ -616,6 +617,7 @@ public static class Scenes
 		parser.loadingscreen = Page("LoadingScreen", canvas, false);
 		parser.levelHolder = Obj("LevelHolder", null).transform;
 		EditorBike();
+		Box2D(Obj("Ground", null), false);
 		Box2D(Obj("Finish", null, 30), true).gameObject.AddComponent<LevelFinishTrigger>().isEditor = true;
 		FinishLine(40);
 	}
@@ -840,10 +842,10 @@ public static class Scenes
 		Gui("popupTop", popup, 0.1f, 0.95f, 60, 30);
 		Gui("popupBgBottom", popup, 0.5f, 0.05f, 60, 30);
 
-		createlevelsscroll created = Obj("CreatedList", null).AddComponent<createlevelsscroll>();
-		created.createbuttonsholder = Obj("Createpopup", null, 0, -1.5f);
-		downloadlevelsscroll downloaded = Obj("DownloadedList", null).AddComponent<downloadlevelsscroll>();
-		downloaded.downloadbuttonsholder = Obj("Downloadpopup", null, 0, -1.5f);
+		Obj("Createpopup", null, 0, -1.5f);
+		Obj("Downloadpopup", null, 0, -1.5f);
+		Obj("CreatedList", null).AddComponent<createlevelsscroll>().createbuttonsholder = Obj("CreatedRows", null);
+		Obj("DownloadedList", null).AddComponent<downloadlevelsscroll>().downloadbuttonsholder = Obj("DownloadedRows", null);
 		SliderControlVertical board = Obj("LevelBoardList", null).AddComponent<SliderControlVertical>();
 		board.levelBoard = Obj("LevelBoard", null);
 		LevelParser parser = Obj("LevelParser", null).AddComponent<LevelParser>();

@@ -21,10 +21,8 @@ public class LevelParser : MonoBehaviour {
 	}
 
 	void Start(){
-		if(levelToBuild != null && SceneManager.GetActiveScene().name == "LEVEL_USERS"){
+		if(levelToBuild != null && SceneManager.GetActiveScene().name == "LEVEL_USERS")
 			buildLevel(levelToBuild);
-			levelToBuild = null;
-		}
 	}
 
 	/// <summary>
@@ -48,7 +46,7 @@ public class LevelParser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fetches the level of that code and plays it in "LEVEL_USERS".
+	/// Fetches the level of that code and plays it in "LEVEL_USERS", which builds it on each load.
 	/// </summary>
 	public void getLevelDataAt(string code, bool dailyMode){
 		LevelServer.Level level = LevelServer.Get(code);
