@@ -22,7 +22,6 @@ public static class Scenes
 	/// <summary>Adds the prefabs that the scripts load, and builds each scene as it loads.</summary>
 	public static void Install()
 	{
-		Engine.SetScreen(1280, 720);
 		Engine.Build(AddPrefabs);
 		SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);
 	}

@@ -78,7 +78,7 @@ public class iTween : MonoBehaviour
 		if (done) return;
 		elapsed += unscaled ? Time.unscaledDeltaTime : Time.deltaTime;
 		if (elapsed + 1e-5f < delay) return;
-		if (!running) Begin();
+		if (!running) { Begin(); if (done) return; }
 		float t = duration <= 0f ? 1f : (elapsed - delay) / duration;
 		if (t >= 1f - 1e-5f)
 		{
@@ -93,7 +93,12 @@ public class iTween : MonoBehaviour
 	{
 		running = true;
 		foreach (iTween other in On(gameObject))
-			if (other != this && other.running && Group(other.kind) == Group(kind)) other.Finish();
+			if (other != this && other.running && Group(other.kind) == Group(kind))
+			{
+				// The same call again (as from an Update each frame) leaves the running tween alone.
+				if (other.kind == kind && Same(other.args, args)) { Finish(); return; }
+				other.Finish();
+			}
 		switch (kind)
 		{
 			case Kind.MoveTo:
@@ -168,6 +173,14 @@ public class iTween : MonoBehaviour
 	{
 		done = true;
 		Destroy(this);
+	}
+
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count) return false;
+		foreach (DictionaryEntry e in a)
+			if (!Equals(e.Value, b[e.Key])) return false;
+		return true;
 	}
 
 	static int Group(Kind k)
