@@ -58,7 +58,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	void Play(AudioSource source, AudioClip clip, float delay){
-		if(ismutesound && source != bgMusic)
+		if(ismutesound)
 			return;
 		source.clip = clip;
 		source.PlayDelayed(delay);
