@@ -23,7 +23,8 @@ public static class Player
 	{
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return string.Empty;
-		if ((w[0] == "touch" || w[0] == "leave") && w.Length > 3) w = new[] { w[0], w[1], string.Join(" ", w, 2, w.Length - 2) };
+		if (w[0] == "key" && w.Length > 2) w = new[] { w[0], string.Join(" ", w, 1, w.Length - 1) };
+		if ((w[0] == "touch" || w[0] == "leave") && w.Length > 3) w = SplitNames(w);
 		switch (w[0] + "/" + w.Length)
 		{
 			case "press/2": return Press(w[1]);
@@ -44,6 +45,9 @@ public static class Player
 				Engine.Contact(self, other, w[0] == "touch");
 				Engine.RunFrame(FrameTime);
 				return string.Empty;
+			case "drag/5":
+				Drag(Number(w[1]), Number(w[2]), Number(w[3]), Number(w[4]));
+				return string.Empty;
 			case "wait/2":
 				Wait(Number(w[1]));
 				return string.Empty;
@@ -55,6 +59,33 @@ public static class Player
 	public static void Wait(float seconds)
 	{
 		for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Engine.RunFrame(FrameTime);
+	}
+
+	/// <summary>touch and leave: the two names split where both are active objects, else the last name takes the rest.</summary>
+	static string[] SplitNames(string[] w)
+	{
+		for (int i = 2; i < w.Length; i++)
+		{
+			string self = string.Join(" ", w, 1, i - 1), other = string.Join(" ", w, i, w.Length - i);
+			if (GameObject.Find(self) != null && GameObject.Find(other) != null) return new[] { w[0], self, other };
+		}
+		return new[] { w[0], w[1], string.Join(" ", w, 2, w.Length - 2) };
+	}
+
+	/// <summary>The mouse goes down at the first point, moves to the second 10 pixels a frame with "Drag Button" held, then goes up.</summary>
+	static void Drag(float x1, float y1, float x2, float y2)
+	{
+		int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)) / 10));
+		Engine.SetMouse(x1, y1, true);
+		Engine.RunFrame(FrameTime);
+		for (int i = 1; i <= steps; i++)
+		{
+			Engine.SetMouse(x1 + (x2 - x1) * i / steps, y1 + (y2 - y1) * i / steps, true);
+			Engine.HoldKey("Drag Button");
+			Engine.RunFrame(FrameTime);
+		}
+		Engine.SetMouse(x2, y2, false);
+		Engine.RunFrame(FrameTime);
 	}
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -472,7 +472,7 @@ public static class Scenes
 	{
 		GameObject results = Obj("Levelcompleteobj", null, -1.5f);
 		results.AddComponent<AudioSource>();
-		string[] names = { "Bg", "Box", "Moregames", "Next", "Replay", "Coins", "Footerup", "Home", "Title", "Share", "Terms", "Selectbutton", "Fb", "Createnew", "LevelscoreGui", "DailyChallenge", "Congrats", "Bonus", "Time" };
+		string[] names = { "Bg", "Box", "Moregames", "Next", "Replay", "Coins", "Footerup", "Home", "Title", "Share", "Terms", "Selectbutton", "DailyChallenge", "Createnew", "LevelscoreGui", "Fb", "Congrats", "Bonus", "Time" };
 		for (int i = 0; i < names.Length; i++) Gui(names[i], results, 0.05f + (i % 5) * 0.19f, 0.1f + (i / 5) * 0.22f);
 		GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture = Blank("Select");
 		GameObject texts = Obj("ResultTexts", null);
@@ -492,12 +492,12 @@ public static class Scenes
 		p.transform.SetParent(holder.transform);
 	}
 
-	/// <summary>The editor and user-level controller with its uGUI popups.</summary>
-	static LevelEditorController EditorController(GameObject canvas)
+	/// <summary>The editor and user-level controller with its uGUI popups; the editor's complete popup has EditAgain.</summary>
+	static LevelEditorController EditorController(GameObject canvas, bool editor)
 	{
 		LevelEditorController c = Obj("LevelEditorController", null).AddComponent<LevelEditorController>();
 		Text[] summary;
-		c.lvlCompleteScriptRef = CompletePopup(canvas, true, out summary);
+		c.lvlCompleteScriptRef = CompletePopup(canvas, editor, out summary);
 		c.summaryTxts = summary;
 		c.pauseScriptRef = PausePage(canvas);
 		Btn("PauseBtn", canvas, c.pauseScriptRef.Open);
@@ -553,7 +553,7 @@ public static class Scenes
 		GameObject canvas = Obj("Canvas", null);
 		Sound();
 		Effects();
-		EditorController(canvas);
+		EditorController(canvas, true);
 		LegacyResults(true);
 		Gui("Pause", Obj("Playarecontrols", null), 0.9f, 0.9f);
 		Obj("Leveltarget", null);
@@ -607,7 +607,7 @@ public static class Scenes
 		GameObject canvas = Obj("Canvas", null);
 		Sound();
 		Effects();
-		EditorController(canvas);
+		EditorController(canvas, false);
 		LegacyFrame("LEVEL_USERS");
 		LegacyResults(false);
 		Gui("Pause", Obj("Playarecontrols", null), 0.9f, 0.9f);

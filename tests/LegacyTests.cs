@@ -390,7 +390,7 @@ public class LegacyTests : GameTest
 	public void CamerasFollowTurnAndDrag()
 	{
 		Start("LEVEL2");
-		Engine.Contact(Find("front wheel"), Find("Crate"), true);
+		Do("touch Crate front wheel");
 		Do("wait 3");
 		Assert.Equal(180f, Find("Followcam").transform.eulerAngles.y, 0);
 		Hold("P", 10);
@@ -401,23 +401,15 @@ public class LegacyTests : GameTest
 		Assert.Equal(174f, Find("Followcam").transform.eulerAngles.y, 0);
 
 		float grounded = Pos("Aircam").z;
-		Engine.Contact(Find("front wheel"), Find("Crate"), false);
+		Do("leave Crate front wheel");
 		Assert.True(wheelalignment.isair);
 		Do("wait 3");
 		Assert.InRange(grounded, 3.5f, 4.5f);
 		Assert.InRange(Pos("Aircam").z, 9.5f, 10.5f);
 
-		Engine.SetMouse(640, 360, true);
-		Do("wait 0.02");
-		for (int x = 650; x <= 700; x += 10)
-		{
-			Engine.SetMouse(x, 360, true);
-			Engine.HoldKey("Drag Button");
-			Do("wait 0.02");
-		}
+		Do("drag 640 360 700 360");
 		Assert.Equal(1.44f, Pos("Crate").x, 2);
-		Engine.SetMouse(710, 360, true);
-		Do("wait 0.02");
+		Do("click 710 360");
 		Assert.Equal(1.44f, Pos("Crate").x, 2);
 		NoExceptions();
 	}

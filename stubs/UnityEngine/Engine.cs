@@ -101,15 +101,24 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Reports that other's collider entered (or left) self's collider: self's scripts, and those of
-		/// the rigidbody that self's collider belongs to, get the trigger or collision message.
+		/// Reports that other's collider entered (or left) self's collider. The scripts on each side,
+		/// and those of the rigidbody that its collider belongs to, get the trigger message (when either
+		/// collider is a trigger) or the collision message; 2D and 3D colliders meet on self's side only.
 		/// </summary>
 		public static void Contact(GameObject self, GameObject other, bool enter)
 		{
 			Component own = (Component)self.GetComponent<Collider2D>() ?? self.GetComponent<Collider>();
 			Component theirs = (Component)other.GetComponent<Collider2D>() ?? other.GetComponent<Collider>();
+			bool trigger = IsTrigger(own) || IsTrigger(theirs);
+			Deliver(self, own, other, theirs, trigger, enter);
+			if (theirs != null && own != null && theirs is Collider2D == own is Collider2D) Deliver(other, theirs, self, own, trigger, enter);
+		}
+
+		static bool IsTrigger(Component c) { return c is Collider2D ? ((Collider2D)c).isTrigger : c is Collider && ((Collider)c).isTrigger; }
+
+		static void Deliver(GameObject self, Component own, GameObject other, Component theirs, bool trigger, bool enter)
+		{
 			bool is2D = own is Collider2D;
-			bool trigger = own is Collider2D ? ((Collider2D)own).isTrigger : own is Collider && ((Collider)own).isTrigger;
 			string message = (trigger ? "OnTrigger" : "OnCollision") + (enter ? "Enter" : "Exit") + (is2D ? "2D" : "");
 			object arg = trigger ? theirs : is2D ? (object)new Collision2D(other, theirs as Collider2D, own as Collider2D) : new Collision(other, theirs as Collider, own as Collider);
 			List<GameObject> receivers = new List<GameObject> { self };
