@@ -10,10 +10,12 @@ public static class Player
 {
 	public const float FrameTime = 0.02f;
 
-	/// <summary>Installs the scenes and loads the first one.</summary>
+	/// <summary>Installs the scenes and loads the first one; a first "LEVEL<n>" sets the level number as the legacy menu does when it opens one.</summary>
 	public static void Start(string scene)
 	{
 		Scenes.Install();
+		int level;
+		if (scene.StartsWith("LEVEL") && int.TryParse(scene.Substring(5), out level)) Menu.Levelnumber = level;
 		SceneManager.LoadScene(scene);
 		Engine.RunFrame(FrameTime);
 	}
@@ -101,7 +103,7 @@ public static class Player
 		return string.Empty;
 	}
 
-	/// <summary>The scene, the texts, images, on-screen GUITextures and buttons of active objects, what IMGUI drew, and the saved progress.</summary>
+	/// <summary>The scene, the texts, images, skins, on-screen GUITextures and buttons of active objects, what IMGUI drew, and the saved progress.</summary>
 	public static string Show()
 	{
 		StringBuilder s = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
@@ -125,6 +127,8 @@ public static class Player
 			Image im = g.GetComponent<Image>();
 			if (im != null && im.enabled && im.sprite != null) s.Append("image " + g.name + ": " + im.sprite.name + "\n");
 			if (tm != null && tm.text != string.Empty) s.Append("text " + g.name + ": " + tm.text + "\n");
+			Renderer rd = g.GetComponent<Renderer>();
+			if (rd != null && rd.material.mainTexture != null) s.Append("skin " + g.name + ": " + rd.material.mainTexture.name + "\n");
 			if (b != null && b.enabled && b.interactable) buttons.Append(" " + g.name);
 		}
 		if (buttons.Length > 0) s.Append("buttons:" + buttons + "\n");

@@ -682,13 +682,19 @@ public static class Scenes
 		Box(Obj("HeadCollision", bike, 0, 1), false);
 		Box2D(Obj("coll_front_wheel", bike, 1, 0), false);
 		Obj("Playerpos", bike);
+		BikeParts(bike);
+		return bike;
+	}
+
+	/// <summary>The parts of a legacy bike that take its skin.</summary>
+	static void BikeParts(GameObject bike)
+	{
 		foreach (string part in new[] { "seat", "fork", "seatbottom", "engine", "silencenprote", "frontfork", "handl_rod" })
 		{
 			GameObject p = Obj("Part_" + part, bike);
 			p.AddComponent<Renderer>().sharedMaterial = new Material(part);
 			p.AddComponent<biketexturechange>();
 		}
-		return bike;
 	}
 
 	static void LegacyLevel(string scene)
@@ -826,6 +832,9 @@ public static class Scenes
 		Obj("MenuVallavex", null).AddComponent<Menu_Vallavex>();
 		GameObject buttons = Obj("Menubuttons", null);
 		Gui("Userlevels", buttons, 0.4f, 0.4f);
+		Gui("Play", buttons, 0.4f, 0.6f);
+		for (int i = 1; i <= 3; i++) Gui("Bike" + i, buttons, 0.2f * i, 0.2f);
+		BikeParts(Obj("MenuBike", null));
 
 		GameObject popup = Obj("Userlvlpopup", null, 0, -1.5f);
 		popup.AddComponent<UserlvlBtns>();

@@ -67,16 +67,21 @@ public class EditorTests : GameTest
 	}
 
 	[Fact]
-	public void TheFinishInAUserLevelShowsASummaryBanksNoScoreYetAndPublishesNothing()
+	public void EachUserLevelFinishedAddsItsScoreToTheSavedTotalThatItsSummaryShows()
 	{
 		PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore, 700);
 		Start("LEVEL_USERS");
-		Do("touch Finish BikeCollisionBody", "wait 1.6");
-		Find("LevelCompletePage");
-		int score = int.Parse(LevelEditorController.instance.summaryTxts[0].text.Split(':')[1]);
-		Assert.InRange(score, 100, 499);
-		Assert.Equal("总得分 :   " + (700 + score), LevelEditorController.instance.summaryTxts[2].text);
-		Assert.Equal(700, PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0));
+		int total = 700;
+		for (int run = 0; run < 2; run++)
+		{
+			Do("touch Finish BikeCollisionBody", "wait 1.6");
+			int score = int.Parse(LevelEditorController.instance.summaryTxts[0].text.Split(':')[1]);
+			Assert.InRange(score, 100, 499);
+			total += score;
+			Assert.Equal(total, PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0));
+			Assert.Equal("总得分 :   " + total, LevelEditorController.instance.summaryTxts[2].text);
+			Do("press ReplayBtn", "wait 0.1");
+		}
 		Assert.Equal("", PlayerPrefs.GetString("createulevels"));
 		Assert.Null(GameObject.Find("PublishPopup"));
 		NoExceptions();

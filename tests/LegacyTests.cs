@@ -70,6 +70,16 @@ public class LegacyTests : GameTest
 	}
 
 	[Fact]
+	public void ContinueWithinThePausesFirstSecondKeepsTimeRunning()
+	{
+		Start("LEVEL1");
+		Do("wait 3.1", PauseButton, "wait 0.8");
+		Do("click " + At("Pausecontinue"), "wait 0.5");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, AudioListener.volume);
+	}
+
+	[Fact]
 	public void PauseHomeGoesToTheMenuWithTimeRunning()
 	{
 		Start("LEVEL1");
@@ -183,7 +193,6 @@ public class LegacyTests : GameTest
 	[Fact]
 	public void AfterLevel13TheFinishOpensGamewin()
 	{
-		Menu.Levelnumber = 13;
 		Start("LEVEL13");
 		Engine.Contact(Find("Finishline"), Find("front wheel"), true);
 		Do("wait 4.4");
@@ -275,9 +284,8 @@ public class LegacyTests : GameTest
 	[Fact]
 	public void ReplayReloadsTheLevelByItsNumber()
 	{
-		Menu.Levelnumber = 4;
-		Results(5000, 0, -10, 0);
-		Do("wait 3.1");
+		Start("LEVEL4");
+		Do("touch Finishline front wheel", "wait 4.4", "wait 3.1");
 		Do("click " + At("Replay"), "wait 0.1");
 		Assert.Equal("LEVEL4", Scene());
 	}
@@ -451,22 +459,21 @@ public class LegacyTests : GameTest
 	}
 
 	[Fact]
-	public void BikePartsTakeTheStartBikeThenTheChosenOne()
+	public void TheBikeChosenInTheMenuSkinsItsPartsAfterAMomentAndThenTheLevelsBike()
 	{
 		string[] parts = { "seat", "fork", "seatbottom", "engine", "silencenprote", "frontfork", "handl_rod" };
 		string[] textures = { "Seat", "Fork", "Seatbottom", "Engine", "Silencer", "Frontfork", "Handle" };
-		Menu.countbike = 3;
-		Start("LEVEL2");
+		Start("Menu");
+		Menu.Levelnumber = 2;
+		Do("click " + At("Bike3"), "wait 0.7");
+		Assert.Equal("Seat1", Find("Part_seat").GetComponent<Renderer>().material.mainTexture.name);
+		Do("wait 0.1");
+		Assert.Equal("Seat3", Find("Part_seat").GetComponent<Renderer>().material.mainTexture.name);
+		Assert.False(biketexturechange.isbikeclicked);
+		Do("click " + At("Play"), "wait 0.1");
+		Assert.Equal("LEVEL2", Scene());
 		for (int i = 0; i < parts.Length; i++)
 			Assert.Equal(textures[i] + "3", Find("Part_" + parts[i]).GetComponent<Renderer>().material.mainTexture.name);
-		Menu.bikenumber = 5;
-		biketexturechange.isbikeclicked = true;
-		Do("wait 0.7");
-		Assert.Equal("Seat3", Find("Part_seat").GetComponent<Renderer>().material.mainTexture.name);
-		Do("wait 0.2");
-		for (int i = 0; i < parts.Length; i++)
-			Assert.Equal(textures[i] + "5", Find("Part_" + parts[i]).GetComponent<Renderer>().material.mainTexture.name);
-		Assert.False(biketexturechange.isbikeclicked);
 		NoExceptions();
 	}
 

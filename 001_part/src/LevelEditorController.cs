@@ -109,6 +109,10 @@ public class LevelEditorController : MonoBehaviour {
 			SliderControlVertical.levelboardopened = false;
 		}
 		
+		if(SceneManager.GetActiveScene().name == "LEVEL_USERS"){
+			DisplaySummary();
+		}
+		
 		// Adds to the stored total so scores accumulate across runs.
 		TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0);
 		TotalScore += LvlScore;
@@ -131,10 +135,6 @@ public class LevelEditorController : MonoBehaviour {
 		StopCamera();
 		
 		print ("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
-		
-		if(SceneManager.GetActiveScene().name == "LEVEL_USERS"){
-			DisplaySummary();
-		}
 		
 		
 		

@@ -246,6 +246,7 @@ public class Leveltarget : MonoBehaviour
 
             Time.timeScale = 1;
             ispaused = false;
+            CancelInvoke("Pause");
 
 
             // The pause background is stretched to the full screen before it fades to 0.
