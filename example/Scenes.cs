@@ -49,7 +49,7 @@ public static class Scenes
 		t.levelName = Label("LevelName", tile, 0.1f, 0, "");
 		t.playerName = Label("PlayerName", tile, 0.4f, 0, "");
 		t.playedCount = Label("PlayedCount", tile, 0.6f, 0, "");
-		t.playBtn = Gui("PlayBtn", tile, 0.75f, 0).GetComponent<GUITexture>();
+		t.playBtn = Gui("PlayBtn", tile, 0.7f, 0).GetComponent<GUITexture>();
 		t.allStars = new GUITexture[0];
 		Engine.AddPrefab("Tile", tile);
 	}
@@ -86,8 +86,14 @@ public static class Scenes
 	{
 		Button b = Obj(name, parent).AddComponent<Button>();
 		b.gameObject.AddComponent<Image>();
-		if (onClick != null) b.onClick.AddListener(onClick);
+		if (onClick != null) Engine.AddSceneCall(b.onClick, onClick);
 		return b;
+	}
+
+	/// <summary>A back button: the page off, then the page it leads to.</summary>
+	static void Back(string name, GameObject page, UnityAction open)
+	{
+		Btn(name, page, () => { page.SetActive(false); open(); });
 	}
 
 	static Text Txt(string name, GameObject parent, string text = "")
@@ -282,11 +288,22 @@ public static class Scenes
 		tile.lvlNumber = Txt("LevelNumber", creator.tile, "1");
 		tile.lockImg = Obj("Lock", creator.tile);
 
+		Back("LevelSelectionBack", selection, () => m.Open(0f));
+
 		GameObject settings = Page("SettingsPage", canvas, false);
 		m.settingsRef = settings.AddComponent<Settings_BikeMaster>();
+		Back("SettingsBack", settings, () => m.Open(0f));
 
 		GameObject worlds = Page("WorldSelectionPage", canvas, false);
 		SelectWorld_BM selectWorld = worlds.AddComponent<SelectWorld_BM>();
+		Btn("World1", worlds, () => selectWorld.SelectWorld(1));
+		Btn("World2", worlds, () => selectWorld.SelectWorld(2));
+		Back("WorldSelectionBack", worlds, () => m.Open(0f));
+
+		GameObject daily = Page("DailyChallengePage", canvas, false);
+		Btn("DailyPlay", daily, daily.AddComponent<DailyChallangePage_BM>().Play);
+		Back("DailyChallengeBack", daily, () => m.Open(0f));
+		Obj("DailyChallengeTimer", null).AddComponent<DailyChallengeTimer>();
 
 		GameObject multi = Page("MultiplayerPage", canvas, false);
 		SelectMultiPlayerWorld mp = multi.AddComponent<SelectMultiPlayerWorld>();
@@ -302,6 +319,7 @@ public static class Scenes
 			Btn("World" + w, multi, () => mp.SelectWorld(world));
 		}
 		Btn("MultiplayerBack", multi, mp.OpenMenu);
+		Btn("MultiplayerWorlds", multi, mp.OpenWoldSelection);
 		Btn("Profile", multi, mp.ShowProfile);
 
 		UpgradePage(canvas, m, ls);
@@ -323,6 +341,7 @@ public static class Scenes
 		Btn("MultiplayerBtn", menu, () => { m.Close(); mp.Open(); });
 		Btn("SettingsBtn", menu, m.OpenSettings);
 		Btn("OfferBtn", menu, o.Open);
+		Btn("DailyChallengeBtn", menu, () => { m.Close(); daily.SetActive(true); });
 		Btn("CloseMenuBtn", menu, m.Close);
 
 		GameObject loader = Obj("Loading", canvas);
@@ -373,7 +392,7 @@ public static class Scenes
 		Btn("HelmetBtn", page, () => up.moveCamTo(2));
 		Btn("PantBtn", page, () => up.moveCamTo(3));
 		Btn("BikeViewBtn", page, () => up.moveCamTo(0));
-		up.objectsType2 = new[] { Obj("UpgradeBottom", page), Obj("UpgradeSide", page), Btn("UnlockBikesBtn", page, up.UnlockBikes).gameObject };
+		up.objectsType2 = new[] { Obj("UpgradeBottom", page), Obj("UpgradeSide", page), Btn("UnlockBikesBtn", page, up.StoreUnlockBikes).gameObject };
 	}
 
 	static UserLevels_BM UserLevelsPages(GameObject canvas, Menu_BikeMaster m, SelectWorld_BM worlds)
@@ -402,14 +421,19 @@ public static class Scenes
 		Btn("UserLevelsWorlds", u.userLevelsPop, u.OpenWorldSelection);
 		Btn("CreatedLevelsBtn", u.userLevelsPop, u.OpenCreatedLvlPop);
 		Btn("DownloadedLevelsBtn", u.userLevelsPop, u.OpenDownloadedLevels);
+		Back("CreatedLevelsBack", u.createPop1, u.Open);
+		Back("DownloadedLevelsBack", u.downloadPop, u.Open);
+		Btn("LevelBoardBtn", u.userLevelsPop, () => { board.clearTiles(); board.createTiles(1); });
 		Btn("LevelBoardClose", board.levelBoard, u.closeuserlevelpop);
 
-		UserLevel_BM row = Obj("UserLevelRow", u.userLevelsPop).AddComponent<UserLevel_BM>();
+		UserLevel_BM row = Obj("UserLevelRow", null).AddComponent<UserLevel_BM>();
 		row.Name = Txt("RowName", row.gameObject);
 		row.Code = Txt("RowCode", row.gameObject);
 		row.totalPlays = Txt("RowPlays", row.gameObject);
 		row.tick = Page("RowTick", row.gameObject, false);
 		Btn("RowPlay", row.gameObject, row.LoadThisLevel);
+		Engine.AddPrefab("UserLevelRow", row.gameObject);
+		board.tile = row.gameObject;
 
 		LevelParser parser = Obj("LevelParser", null).AddComponent<LevelParser>();
 		parser.loadingscreen = Page("LoadingScreen", canvas, false);
@@ -856,6 +880,7 @@ public static class Scenes
 		Obj("DownloadedList", null).AddComponent<downloadlevelsscroll>().downloadbuttonsholder = Obj("DownloadedRows", null);
 		SliderControlVertical board = Obj("LevelBoardList", null).AddComponent<SliderControlVertical>();
 		board.levelBoard = Obj("LevelBoard", null);
+		board.tile = (GameObject)Resources.Load("Tile");
 		LevelParser parser = Obj("LevelParser", null).AddComponent<LevelParser>();
 		parser.loadingscreen = Page("LoadingScreen", null, false);
 	}

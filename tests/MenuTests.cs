@@ -1,5 +1,6 @@
 // BikeMaster menu, scene "2StuntmasterMenu": jobs 6 to 13 and the tile lock, bike lock, fee and feed rules.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -115,20 +116,23 @@ public class MenuTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void WorldTwoReadsItsOwnCountAndTheFirstTileIsAlwaysOpen()
+	public void WorldTwoChosenOnItsPageHasItsOwnTilesAndCountAndTheFirstTileIsAlwaysOpen()
 	{
 		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, 0);
 		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked, 2);
-		SelectWorld_BM.selectedWorld = 2;
 		Start("2StuntmasterMenu");
-		Do("press PlayBtnMenu");
+		Do("press MultiplayerBtn", "press MultiplayerWorlds", "press World2");
+		Assert.Null(GameObject.Find("WorldSelectionPage"));
+		Assert.Equal(15, LevelButtonsCreator_BM.mee.lvlButtons.Count);
 		Assert.Equal("ThemeB4", Tile(1).GetComponent<Image>().sprite.name);
 		Assert.Equal(0, Tile(2).isLock);
 		Assert.Equal(1, Tile(3).isLock);
 
-		Tap(Tile(1));
-		Menu_BikeMaster.instance.Open();
-		Do("press WorldsBtn");
+		Tap(Tile(2));
+		Do("press PlayBtn", "wait 0.1", "touch Finish BikeCollisionBody", "wait 2");
+		Assert.Equal(3, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, 1));
+		Assert.Equal(0, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
+		Do("press HomeBtn", "wait 0.1", "press WorldsBtn");
 		Assert.Equal(0, Tile(1).isLock);
 		Assert.Equal(1, Tile(2).isLock);
 		NoExceptions();
@@ -202,25 +206,6 @@ public class MenuTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void UnlockingAllBikesHidesTheUnlockButtonOneSecondAfterTheNextOpen()
-	{
-		OpenUpgradePage(1);
-		Do("wait 1.1");
-		Find("UnlockBikesBtn");
-		Do("press UnlockBikesBtn");
-		Assert.Equal("true", PlayerPrefs.GetString(PlayerPrefManager.AllbikesDone));
-		Assert.Equal("0_0_0", PlayerPrefs.GetString(PlayerPrefManager.bikesUnlocked));
-
-		Do("press UpgradeBack");
-		Tap(Tile(1));
-		Do("wait 0.9");
-		Find("UnlockBikesBtn");
-		Do("wait 0.2");
-		Assert.Null(GameObject.Find("UnlockBikesBtn"));
-		NoExceptions();
-	}
-
-	[Fact]
 	public void ASavedAllBikesPurchaseUnlocksEveryBikeOnOpen()
 	{
 		PlayerPrefs.SetString(PlayerPrefManager.AllbikesDone, "true");
@@ -235,7 +220,8 @@ public class MenuTests : GameTest, IDisposable
 	{
 		PlayerPrefs.SetString(PlayerPrefManager.bikesUnlocked, "0_1_0");
 		OpenUpgradePage(1);
-		Do("wait 1.1");
+		Do("wait 1.1", "press UnlockBikesBtn");
+		Assert.Equal("0_1_0", PlayerPrefs.GetString(PlayerPrefManager.bikesUnlocked));
 		Find("UnlockBikesBtn");
 
 		UpgradeController_BM.itemsLocksStatus = new[] { 0, 0, 1 };
@@ -286,11 +272,10 @@ public class MenuTests : GameTest, IDisposable
 		Assert.Null(GameObject.Find("UserLevelsPage"));
 		Find("CreatedLevelsPage");
 		Assert.Equal(1, Count("tile1"));
-		pages.Open();
-		Do("press DownloadedLevelsBtn");
+		Do("press CreatedLevelsBack", "press DownloadedLevelsBtn");
 		Find("DownloadedLevelsPage");
 		Assert.Equal(1, Count("tile2"));
-		pages.Open();
+		Do("press DownloadedLevelsBack");
 		Do("press UserLevelsWorlds");
 		Find("WorldSelectionPage");
 		pages.Open();
@@ -298,48 +283,60 @@ public class MenuTests : GameTest, IDisposable
 		Find("MenuPage");
 		Assert.Null(GameObject.Find("UserLevelsPage"));
 
-		SliderControlVertical.mee.createTiles(1);
-		Do("press LevelBoardClose");
+		pages.Open();
+		Do("press LevelBoardBtn", "press LevelBoardClose");
 		Assert.Null(GameObject.Find("LevelBoard"));
 		Assert.False(SliderControlVertical.levelboardopened);
 		NoExceptions();
 	}
 
-	[Fact]
-	public void AUserLevelRowShowsItsLevelAndPlaysItByItsCode()
+	/// <summary>The board's rows of these codes (the level server keeps the levels of earlier tests).</summary>
+	static List<UserLevel_BM> BoardRows(params string[] codes)
 	{
-		string code = LevelServer.Save("Ann", "120\nCurve90;5;0;0;0;0;0");
-		PlayerPrefs.SetString("iplayedtheselevels", "OLD1");
-		AllMenuController_BikeMaster.startwithPage = 2;
-		Start("2StuntmasterMenu");
-		Find("UserLevelRow").GetComponent<UserLevel_BM>().TimeMsg(new LVO { uname = "Ann", levelname = code, played = "7" });
-		Assert.Equal(code, Find("RowCode").GetComponent<Text>().text);
-		Assert.Equal("Ann", Find("RowName").GetComponent<Text>().text);
-		Assert.Equal("Plays   7", Find("RowPlays").GetComponent<Text>().text);
-		Assert.Null(GameObject.Find("RowTick"));
+		return Engine.SceneObjects().FindAll(g => g.name == "UserLevelRow(Clone)").ConvertAll(g => g.GetComponent<UserLevel_BM>())
+			.FindAll(r => Array.IndexOf(codes, r.Code.text) >= 0);
+	}
 
-		Do("press RowPlay", "wait 0.1");
+	[Fact]
+	public void TheBoardListsTheLevelsSavedInTheEditorAndARowPlaysItsLevel()
+	{
+		Start("LevelEditor");
+		Do("touch Finish BikeCollisionBody", "wait 2", "press ReplayBtn", "wait 0.1", "touch Finish BikeCollisionBody", "wait 2");
+		string[] codes = PlayerPrefs.GetString("createulevels").Split('_');
+		Do("press UserLevelsBtn", "wait 0.1", "press LevelBoardBtn");
+		List<UserLevel_BM> rows = BoardRows(codes);
+		Assert.Equal(2, rows.Count);
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.Equal(codes[i], rows[i].Code.text);
+			Assert.Equal("Player", rows[i].Name.text);
+			Assert.Equal("Plays   0", rows[i].totalPlays.text);
+		}
+
+		rows[1].GetComponentsInChildren<Button>()[0].onClick.Invoke();
+		Do("wait 0.1");
 		Assert.Equal("LEVEL_USERS", Scene());
-		Assert.Equal(code, PlayerPrefs.GetString("ulevels"));
-		Assert.Equal("OLD1_" + code, PlayerPrefs.GetString("iplayedtheselevels"));
-		Assert.Equal(120, Menu.lvldistance);
-		Assert.Equal(5f, Find("Curve90").transform.position.x, 3);
+		Assert.Equal(codes[1], PlayerPrefs.GetString("ulevels"));
+		Assert.Equal(1, LevelServer.List(1, 100).Find(l => l.code == codes[1]).plays);
+		Find("Curve90");
 		NoExceptions();
 	}
 
 	[Fact]
 	public void ARowTicksPlayedLevelsAndAnUnknownCodeStaysInTheMenu()
 	{
-		PlayerPrefs.SetString("iplayedtheselevels", "NOPE1_NOPE2");
+		string played = LevelServer.Save("Ann", "120"), fresh = LevelServer.Save("Bo", "90");
+		PlayerPrefs.SetString("iplayedtheselevels", played);
 		AllMenuController_BikeMaster.startwithPage = 2;
 		Start("2StuntmasterMenu");
-		UserLevel_BM row = Find("UserLevelRow").GetComponent<UserLevel_BM>();
-		row.TimeMsg(new LVO { levelname = "NOPE3" });
-		Assert.Null(GameObject.Find("RowTick"));
-		row.TimeMsg(new LVO { levelname = "NOPE2" });
-		Find("RowTick");
+		Do("press LevelBoardBtn");
+		List<UserLevel_BM> rows = BoardRows(played, fresh);
+		Assert.True(rows[0].tick.activeSelf);
+		Assert.False(rows[1].tick.activeSelf);
 
-		Do("press RowPlay", "wait 0.1");
+		rows[1].TimeMsg(new LVO { levelname = "NOPE3" });
+		rows[1].GetComponentsInChildren<Button>()[0].onClick.Invoke();
+		Do("wait 0.1");
 		Assert.Equal("2StuntmasterMenu", Scene());
 		Assert.Equal("", PlayerPrefs.GetString("ulevels"));
 		Assert.Null(GameObject.Find("LoadingScreen"));

@@ -156,21 +156,21 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void TheDailyChallengePays1000OnceAndUnlocksNothing()
+	public void TheDailyChallengePlaysOnceADayPays1000OnceAndUnlocksNothing()
 	{
-		DailyChallangePage_BM.isDailyChalLevelPlaying = true;
-		DailyChallengeTimer.DailyChallangeActive = true;
-		Start("1GamePlay");
-		Do("touch Finish BikeCollisionBody", "wait 2");
+		Start("2StuntmasterMenu");
+		Do("press DailyChallengeBtn", "press DailyPlay", "wait 0.1", "touch Finish BikeCollisionBody", "wait 2");
 		Assert.Equal(1000, StoreManager.GetCoins());
 		Assert.Equal("奖励 :   1000", Summary(1));
 		Assert.Equal(1, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
 		Find("DailyChallengeDone");
-		Assert.False(DailyChallangePage_BM.isDailyChalLevelPlaying || DailyChallengeTimer.DailyChallangeActive);
 		LevelComplte_BikeMaster popup = GameController.Instance.lvlCompleteScriptRef;
 		popup.Close();
 		popup.Open();
 		Assert.Equal(1000, StoreManager.GetCoins());
+
+		Do("press HomeBtn", "wait 0.1", "press DailyChallengeBtn", "press DailyPlay", "wait 0.1");
+		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]

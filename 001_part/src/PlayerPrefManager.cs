@@ -13,6 +13,7 @@ public class PlayerPrefManager {
 	public static string AllbikesDone		= "AllbikesDone";
 	public static string bikesUnlocked		= "bikesUnlocked";
 	public static string Editor_levelsplayed	= "Editor_levelsplayed";
+	public static string dailyChallengeDay	= "dailyChallengeDay";
 
 	public static int getIntVal(string key, int defaultVal){
 		return PlayerPrefs.GetInt(key, defaultVal);

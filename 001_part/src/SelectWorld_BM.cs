@@ -10,4 +10,14 @@ public class SelectWorld_BM : MonoBehaviour {
 	public void Open(){
 		gameObject.SetActive(true);
 	}
+
+	/// <summary>
+	/// Chooses world 1 or 2 outside multiplayer and opens its level selection.
+	/// </summary>
+	public void SelectWorld(int world){
+		selectedWorld = world;
+		Menu_BikeMaster.IsMultiPlayer = false;
+		gameObject.SetActive(false);
+		Menu_BikeMaster.instance.lvlSelection.Open();
+	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The level board: one Tile per server level, listed from a given level number.
+/// The level board: one row per server level (a copy of tile, a Tile or a UserLevel_BM row), listed
+/// from a given level number.
 /// currentlevel_editor counts the board levels finished, saved as Editor_levelsplayed.
 /// </summary>
 public class SliderControlVertical : MonoBehaviour {
@@ -11,6 +12,7 @@ public class SliderControlVertical : MonoBehaviour {
 	public static int currentlevel_editor = 1;
 	public static bool levelboardopened = false;
 	public GameObject levelBoard;
+	public GameObject tile;
 	public int tilesPerPage = 100;
 	public float spaceBetween = 0.1f;
 	private List<GameObject> tiles = new List<GameObject>();
@@ -34,14 +36,14 @@ public class SliderControlVertical : MonoBehaviour {
 		levelboardopened = true;
 		int i = 0;
 		foreach(LevelServer.Level level in LevelServer.List(first, tilesPerPage)){
-			GameObject tile = (GameObject)Instantiate(Resources.Load("Tile"), new Vector3(0.1f, 0.8f - i * spaceBetween, 1), Quaternion.identity);
-			tile.transform.parent = levelBoard.transform;
+			GameObject row = (GameObject)Instantiate(tile, new Vector3(0.1f, 0.8f - i * spaceBetween, 1), Quaternion.identity);
+			row.transform.parent = levelBoard.transform;
 			LVO voo = new LVO();
 			voo.levelname = level.code;
 			voo.uname = level.maker;
 			voo.played = level.plays.ToString();
-			tile.GetComponent<Tile>().TimeMsg(voo);
-			tiles.Add(tile);
+			row.SendMessage("TimeMsg", voo);
+			tiles.Add(row);
 			i++;
 		}
 	}

@@ -53,6 +53,9 @@ namespace UnityEngine
 		/// <summary>Holds a key (a KeyCode name) or an input button for the next frame.</summary>
 		public static void HoldKey(string name) { Input.Hold(name); }
 
+		/// <summary>Wires a call into an event as a scene does: a copy of its object copies it too.</summary>
+		public static void AddSceneCall(UnityEvent e, UnityAction call) { e.persistent.Add(call); }
+
 		/// <summary>Makes an object an asset that Resources.Load finds under the path.</summary>
 		public static void AddPrefab(string path, Object asset)
 		{
@@ -393,8 +396,15 @@ namespace UnityEngine
 				foreach (object o in (IList)v) l.Add(CopyValue(o, map));
 				return l;
 			}
-			// Listeners added by scripts are not copied: the copy's scripts add their own.
-			if (v is UnityEvent) return Activator.CreateInstance(v.GetType(), true);
+			// The scene's calls are copied, a call on a copied component pointed at its copy; listeners
+			// added by scripts are not: the copy's scripts add their own.
+			if (v is UnityEvent)
+			{
+				UnityEvent e = (UnityEvent)Activator.CreateInstance(v.GetType(), true);
+				foreach (UnityAction a in ((UnityEvent)v).persistent)
+					e.persistent.Add(a.Target is Object && map.TryGetValue(a.Target, out mapped) ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), mapped, a.Method) : a);
+				return e;
+			}
 			return v;
 		}
 

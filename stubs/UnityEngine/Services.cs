@@ -159,13 +159,16 @@ namespace UnityEngine.Events
 
 	public class UnityEvent
 	{
+		internal readonly List<UnityAction> persistent = new List<UnityAction>();
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { listeners.Add(call); }
 
-		/// <summary>Calls every listener; what one throws is logged and the rest still run.</summary>
+		/// <summary>Calls the scene's calls, then every listener; what one throws is logged and the rest still run.</summary>
 		public void Invoke()
 		{
-			foreach (UnityAction a in new List<UnityAction>(listeners))
+			List<UnityAction> calls = new List<UnityAction>(persistent);
+			calls.AddRange(listeners);
+			foreach (UnityAction a in calls)
 			{
 				try { a(); }
 				catch (Exception e) { Debug.LogException(e); }
