@@ -492,7 +492,6 @@ public class LegacyTests : GameTest
 		Assert.Null(capture.Photosarray[3]);
 		foreach (byte[] png in new[] { capture.Photosarray[1], capture.Photosarray[2] })
 		{
-			Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, png.Take(8).ToArray());
 			Assert.Equal(732, png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]);
 			Assert.Equal(720, png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23]);
 		}

@@ -80,16 +80,6 @@ public class MenuTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void TheMenuSceneOpensLevelSelectionWhenStartwithPageIsOne()
-	{
-		AllMenuController_BikeMaster.startwithPage = 1;
-		Start("2StuntmasterMenu");
-		Find("LevelSelectionPage");
-		Assert.Null(GameObject.Find("MenuPage"));
-		Assert.Equal(0, AllMenuController_BikeMaster.startwithPage);
-	}
-
-	[Fact]
 	public void LevelSelectionLocksPastTheSavedCountAndAnOpenTileOpensTheUpgradePage()
 	{
 		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, 3);

@@ -191,7 +191,8 @@ public class PlayTests : GameTest
 		Do("touch Finish BikeCollisionBody", "wait 2", "press ReplayBtn", "wait 0.1");
 		Assert.Null(GameObject.Find("LevelCompletePage"));
 		Assert.False(GameController.isLevelCompleted);
-		Do("press PauseBtn", "press PauseHome", "wait 0.1");
+		Do("touch Finish BikeCollisionBody", "wait 2", "press HomeBtn", "wait 0.1");
+		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 		Find("MenuPage");
 	}
 }

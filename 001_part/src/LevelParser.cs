@@ -32,9 +32,9 @@ public class LevelParser : MonoBehaviour {
 	public void saveToServer(bool inPopup){
 		string data = Menu.lvldistance.ToString();
 		foreach(Transform piece in levelHolder){
-			Vector3 p = piece.position, r = piece.eulerAngles;
+			Vector3 position = piece.position, rotation = piece.eulerAngles;
 			data += "\n" + string.Join(";", piece.name.Replace("(Clone)", string.Empty),
-				F(p.x), F(p.y), F(p.z), F(r.x), F(r.y), F(r.z));
+				toText(position.x), toText(position.y), toText(position.z), toText(rotation.x), toText(rotation.y), toText(rotation.z));
 		}
 		string code = LevelServer.Save(userName, data);
 		addCode("createulevels", code);
@@ -72,7 +72,7 @@ public class LevelParser : MonoBehaviour {
 		for(int i = 1; i < lines.Length; i++){
 			string[] v = lines[i].Split(';');
 			GameObject piece = (GameObject)Instantiate(Resources.Load(v[0]),
-				new Vector3(P(v[1]), P(v[2]), P(v[3])), Quaternion.Euler(P(v[4]), P(v[5]), P(v[6])));
+				new Vector3(toFloat(v[1]), toFloat(v[2]), toFloat(v[3])), Quaternion.Euler(toFloat(v[4]), toFloat(v[5]), toFloat(v[6])));
 			piece.name = v[0];
 			piece.transform.SetParent(levelHolder);
 		}
@@ -84,11 +84,11 @@ public class LevelParser : MonoBehaviour {
 			PlayerPrefs.SetString(key, saved == string.Empty ? code : saved + "_" + code);
 	}
 
-	static string F(float f){
+	static string toText(float f){
 		return f.ToString(CultureInfo.InvariantCulture);
 	}
 
-	static float P(string s){
+	static float toFloat(string s){
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
@@ -154,35 +153,29 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Collider thisCollider { get; internal set; }
-		public Collider otherCollider { get; internal set; }
 	}
 
 	public class Collision
 	{
 		public GameObject gameObject { get; private set; }
-		public Collider collider { get; private set; }
 		public ContactPoint[] contacts { get; private set; }
-		internal Collision(GameObject other, Collider collider, Collider own)
+		internal Collision(GameObject other, Collider own)
 		{
 			gameObject = other;
-			this.collider = collider;
-			contacts = new[] { new ContactPoint { thisCollider = own, otherCollider = collider } };
+			contacts = new[] { new ContactPoint { thisCollider = own } };
 		}
 	}
 
 	public class Collision2D
 	{
 		public GameObject gameObject { get; private set; }
-		public Collider2D collider { get; private set; }
 		public Collider2D otherCollider { get; private set; }
-		internal Collision2D(GameObject other, Collider2D collider, Collider2D own) { gameObject = other; this.collider = collider; otherCollider = own; }
+		internal Collision2D(GameObject other, Collider2D own) { gameObject = other; otherCollider = own; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Rigidbody rigidbody
 		{
@@ -221,7 +214,7 @@ namespace UnityEngine
 					&& near <= best)
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = c, distance = near, point = ray.GetPoint(near) };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
@@ -338,8 +331,7 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect, name = texture.name }; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, name = texture.name }; }
 	}
 
 	/// <summary>Only a field type here: no touch input reaches the stand-in.</summary>

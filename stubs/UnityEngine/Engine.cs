@@ -123,7 +123,7 @@ namespace UnityEngine
 		{
 			bool is2D = own is Collider2D;
 			string message = (trigger ? "OnTrigger" : "OnCollision") + (enter ? "Enter" : "Exit") + (is2D ? "2D" : "");
-			object arg = trigger ? theirs : is2D ? (object)new Collision2D(other, theirs as Collider2D, own as Collider2D) : new Collision(other, theirs as Collider, own as Collider);
+			object arg = trigger ? theirs : is2D ? (object)new Collision2D(other, own as Collider2D) : new Collision(other, own as Collider);
 			List<GameObject> receivers = new List<GameObject> { self };
 			if (self.GetComponent<Rigidbody>() == null && self.GetComponent<Rigidbody2D>() == null)
 				for (Transform p = self.transform.parentTransform; p != null; p = p.parentTransform)
