@@ -6,6 +6,7 @@ using Xunit;
 public class PlayTests : GameTest
 {
 	static string Summary(int i) { return GameController.Instance.summaryTxts[i].text; }
+	static string Scene() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
 
 	[Fact]
 	public void FinishingLevelOneSavesScoreUnlocksLevelTwoAndOpensThePopup()
@@ -119,7 +120,7 @@ public class PlayTests : GameTest
 		Assert.Equal(1, GameController.totalFails);
 
 		Do("touch HeadCollision Ground", "wait 1.6", "click 640 360", "wait 0.1");
-		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("2StuntmasterMenu", Scene());
 		Assert.Equal(0, GameController.totalFails);
 	}
 
@@ -138,7 +139,7 @@ public class PlayTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Find("GameController");
 		Do("press PauseBtn", "press PauseHome", "wait 0.1");
-		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("2StuntmasterMenu", Scene());
 		NoExceptions();
 	}
 
@@ -170,7 +171,7 @@ public class PlayTests : GameTest
 		Assert.Equal(1000, StoreManager.GetCoins());
 
 		Do("press HomeBtn", "wait 0.1", "press DailyChallengeBtn", "press DailyPlay", "wait 0.1");
-		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("2StuntmasterMenu", Scene());
 	}
 
 	[Fact]
@@ -178,7 +179,7 @@ public class PlayTests : GameTest
 	{
 		Start("1GamePlay");
 		Do("touch Finish BikeCollisionBody", "wait 2", "press NextBtn", "wait 0.1");
-		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("2StuntmasterMenu", Scene());
 		Find("LevelSelectionPage");
 		Assert.Null(GameObject.Find("MenuPage"));
 		Assert.Equal(0, AllMenuController_BikeMaster.startwithPage);
@@ -192,7 +193,7 @@ public class PlayTests : GameTest
 		Assert.Null(GameObject.Find("LevelCompletePage"));
 		Assert.False(GameController.isLevelCompleted);
 		Do("touch Finish BikeCollisionBody", "wait 2", "press HomeBtn", "wait 0.1");
-		Assert.Equal("2StuntmasterMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal("2StuntmasterMenu", Scene());
 		Find("MenuPage");
 	}
 }
