@@ -577,7 +577,7 @@ public static class Scenes
 		GameObject canvas = Obj("Canvas", null);
 		Sound();
 		Effects();
-		EditorController(canvas, true);
+		Btn("EditorBack", canvas, EditorController(canvas, true).CheckBack);
 		LegacyResults(true);
 		Gui("Pause", Obj("Playarecontrols", null), 0.9f, 0.9f);
 		Obj("Leveltarget", null);

@@ -14,7 +14,6 @@ public class EditorTests : GameTest
 	static string HelpImage { get { return Find("HelpImage").GetComponent<Image>().sprite.name; } }
 	static bool Enabled(string button) { return Find(button).GetComponent<Button>().enabled; }
 	static void CrossFinishLine() { Engine.Contact(Find("Finishline"), Find("front wheel"), true); }
-	static void OnlyTheOnGuiFault() { Assert.All(Engine.Exceptions, e => Assert.Contains("Levelcomplete.OnGUI", e)); }
 
 	static string Mid(GUITexture t)
 	{
@@ -94,12 +93,17 @@ public class EditorTests : GameTest
 		MainView.nowinTestMode = true;
 		Start("LevelEditor");
 		Find("EditTools").SetActive(false);
+		Do("press EditorBack", "wait 0.1");
+		Assert.Equal("LevelEditor", Scene);
 		Do("touch HeadCollision Ground", "wait 0.1");
 		Assert.Null(GameObject.Find("Bike"));
 		Assert.False(MainView.nowinTestMode);
 		Find("EditTools");
 		Assert.Null(GameObject.Find("LevelFailPage"));
 		Assert.True(GameController.isLevelFailed);
+		Do("press EditorBack", "wait 0.1");
+		Assert.Equal("2StuntmasterMenu", Scene);
+		Find("UserLevelsPage");
 		NoExceptions();
 	}
 
@@ -210,7 +214,7 @@ public class EditorTests : GameTest
 		// Start moves Share below the screen (y -1.5); the click goes where it is.
 		Do("click " + At("Share"));
 		Assert.Contains("OpenURL http://game-site.example/share.html?code=" + code, Engine.Log);
-		OnlyTheOnGuiFault();
+		NoExceptions();
 	}
 
 	[Theory]
@@ -218,18 +222,19 @@ public class EditorTests : GameTest
 	[InlineData("LevelEditor", 1, 40, 1000)]
 	[InlineData("LevelEditor", 1, 61, 1000)]
 	[InlineData("LevelEditor", 2, 109, 3000)]
-	[InlineData("LevelEditor", 2, 59, 1000)]
+	[InlineData("LevelEditor", 2, 59, 3000)]
+	[InlineData("LevelEditor", 2, 110, 1000)]
 	[InlineData("LevelEditor", 3, 233, 3000)]
 	[InlineData("LevelEditor", 3, 240, 1000)]
 	[InlineData("LevelEditor", 4, 10, 0)]
 	[InlineData("LEVEL_USERS", 1, 39, 3000)]
 	[InlineData("LEVEL_USERS", 1, 40, 1000)]
 	[InlineData("LEVEL_USERS", 2, 109, 3000)]
-	[InlineData("LEVEL_USERS", 2, 59, 1000)]
+	[InlineData("LEVEL_USERS", 2, 59, 3000)]
 	[InlineData("LEVEL_USERS", 3, 233, 3000)]
-	[InlineData("LEVEL_USERS", 3, 54, 1000)]
+	[InlineData("LEVEL_USERS", 3, 54, 3000)]
 	[InlineData("LEVEL_USERS", 4, 10, 0)]
-	public void TheTimeBonusTestsMinutesAndSecondsSeparately(string scene, int distance, int seconds, int bonus)
+	public void TheTimeBonusGoesToARunUnderTheDistancesLimit(string scene, int distance, int seconds, int bonus)
 	{
 		Menu.lvldistance = distance;
 		Start(scene);
@@ -258,7 +263,7 @@ public class EditorTests : GameTest
 		Do("click " + At("Fb"), "wait 0.1");
 		Assert.NotEqual("", Label("lvlcode"));
 		Assert.Equal(Label("lvlcode"), PlayerPrefs.GetString("createulevels"));
-		OnlyTheOnGuiFault();
+		NoExceptions();
 	}
 
 	static void AssertBackToEditing()
@@ -275,7 +280,7 @@ public class EditorTests : GameTest
 	}
 
 	[Fact]
-	public void NextAndReplayOnTheResultsReturnToEditing()
+	public void NextReturnsToEditingAndReplayDrivesAgain()
 	{
 		MainView.nowinTestMode = true;
 		Start("LevelEditor");
@@ -288,9 +293,32 @@ public class EditorTests : GameTest
 		Do("wait 6.5");
 		Assert.NotNull(Find("Levelcompleteobj").GetComponent<Levelcomplete>());
 		Do("click " + At("Replay"), "wait 0.1");
-		AssertBackToEditing();
+		Assert.Equal(-1.5f, Find("Levelcompleteobj").transform.position.x);
+		Assert.Null(Find("Levelcompleteobj").GetComponent<Levelcomplete>());
+		Assert.True(Find("Camera").GetComponent<Camera>().enabled);
+		Assert.True(Find("Pause").GetComponent<GUITexture>().enabled);
+		Assert.True(MainView.nowinTestMode);
+		Assert.False(BodyTriggerCs.Islevelcompleted || BodyTriggerCs.EditorlevelComplete);
 		Assert.Equal("LevelEditor", Scene);
-		OnlyTheOnGuiFault();
+		NoExceptions();
+	}
+
+	[Fact]
+	public void AReplayedDriveKeepsTheResultsSizeAndTheShorterTime()
+	{
+		Engine.SetScreen(1920, 1080);
+		Start("LevelEditor");
+		CrossFinishLine();
+		Leveltarget.roundedRestSeconds = -70;
+		Do("wait 6.5");
+		Rect inset = Find("Next").GetComponent<GUITexture>().pixelInset;
+		Do("click " + At("Replay"), "wait 0.1");
+		CrossFinishLine();
+		Leveltarget.roundedRestSeconds = -125;
+		Do("wait 6.5");
+		Assert.Equal(inset, Find("Next").GetComponent<GUITexture>().pixelInset);
+		Assert.Contains(Engine.Drawn, d => d.StartsWith("label \"1 : 10\""));
+		NoExceptions();
 	}
 
 	[Fact]
@@ -309,7 +337,7 @@ public class EditorTests : GameTest
 		Do("click " + At("Home"), "wait 0.1");
 		Assert.Equal("Menu", Scene);
 		Assert.False(BodyTriggerCs.Islevelcompleted || BodyTriggerCs.EditorlevelComplete);
-		OnlyTheOnGuiFault();
+		NoExceptions();
 	}
 
 	// ---- job 18 and the tab rules ----
@@ -393,7 +421,7 @@ public class EditorTests : GameTest
 	}
 
 	[Fact]
-	public void DownloadedRowsKeepEvenAnEmptyCodeAndATapPlaysOne()
+	public void DownloadedRowsSkipAnEmptyCodeAndATapPlaysOne()
 	{
 		string code = LevelServer.Save("Cy", "1\nBoxBiglThin;2;0;0;0;0;0");
 		PlayerPrefs.SetString("ulevels", "_" + code);
@@ -401,8 +429,7 @@ public class EditorTests : GameTest
 		Do("click " + At("Userlevels"), "wait 0.6");
 		Do("click " + At("Download"), "wait 0.6");
 		Assert.Equal(0f, Find("Downloadpopup").transform.position.y, 3);
-		Assert.Equal(2, Find("DownloadedRows").transform.Cast<Transform>().Count());
-		Assert.Equal("", Label("tile1"));
+		Assert.Equal(1, Find("DownloadedRows").transform.Cast<Transform>().Count());
 		Assert.Equal(code, Label("tile2"));
 		Assert.NotNull(Find("tile2").GetComponent<prevDonloaded>());
 		Do("click " + At("tile2"), "wait 0.1");

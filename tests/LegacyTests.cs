@@ -407,6 +407,9 @@ public class LegacyTests : GameTest
 		Assert.Equal(186f, camfollow.angle);
 		Do("wait 3");
 		Assert.Equal(174f, Find("Followcam").transform.eulerAngles.y, 0);
+		Find("Bike").transform.eulerAngles = new Vector3(0, 90, 0);
+		Do("wait 0.1");
+		Assert.Equal(90f, Find("Player1").transform.eulerAngles.y, 1);
 
 		float grounded = Pos("Aircam").z;
 		Do("leave Crate front wheel");
@@ -419,6 +422,9 @@ public class LegacyTests : GameTest
 		Assert.Equal(1.44f, Pos("Crate").x, 2);
 		Do("click 710 360");
 		Assert.Equal(1.44f, Pos("Crate").x, 2);
+		Camera.main.GetComponent<camnew10>().NeedMouseOver = false;
+		Do("drag 710 360 760 360");
+		Assert.True(Pos("Crate").x > 2.5f);
 		NoExceptions();
 	}
 

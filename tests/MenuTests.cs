@@ -92,6 +92,9 @@ public class MenuTests : GameTest, IDisposable
 		Assert.Equal(1, Tile(4).isLock);
 		Assert.True(Tile(4).lockImg.activeSelf);
 		Assert.Equal(-10f, Find("LevelTiles").transform.position.x, 3);
+		LevelButtonsCreator_BM.mee.RefreshTiles();
+		Assert.Equal(0, Tile(3).isLock);
+		Assert.Equal(1, Tile(4).isLock);
 
 		Tap(Tile(4));
 		Assert.Equal(1, LevelSelection_BikeMaster.SelectedLevel);
@@ -437,6 +440,19 @@ public class MenuTests : GameTest, IDisposable
 		Assert.True(Feeds().LoadingFinished);
 		Assert.Null(Feeds().MgLink);
 		Assert.Equal("market://details?id=com.example.othergame", Feeds().MenuAdLinkTo);
+		NoExceptions();
+	}
+
+	[Theory]
+	[InlineData("<GameData><Ads", "<games><common")]
+	[InlineData("<GameData><Ads IsOn=\"0\" /></GameData>", "<games><common mimg=\"\" linkto=\"l\" MgLink=\"m\" exitLink=\"e\" /></games>")]
+	public void FeedsThatDoNotParseOrNameNoImageStillFinish(string newFeed, string legacyFeed)
+	{
+		Scenes.NewMenuFeed = "file://" + TempFile("new.xml", newFeed);
+		Scenes.MenuFeed = "file://" + TempFile("legacy.xml", legacyFeed);
+		Start("2StuntmasterMenu");
+		Do("wait 1.5");
+		Assert.True(Feeds().LoadingFinished);
 		NoExceptions();
 	}
 }

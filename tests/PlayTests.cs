@@ -109,6 +109,18 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void WatchingAVideoOnTheContinuePageCancelsTheFailUntilTheNextCrash()
+	{
+		Start("1GamePlay");
+		Do("touch Checkpoint BikeCollisionBody", "touch HeadCollision Ground", "wait 1", "press WatchVideo", "wait 5");
+		Assert.Null(GameObject.Find("ContinuePage"));
+		Assert.Null(GameObject.Find("LevelFailPage"));
+		Assert.Equal(0, GameController.totalFails);
+		GameController.NotifyLevelFail();
+		Find("ContinuePage");
+	}
+
+	[Fact]
 	public void TheFailPagesHomeAndReplayCollidersLeaveTheLevel()
 	{
 		Start("1GamePlay");

@@ -110,7 +110,8 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// With a checkpoint, the continue page fills its timer over 5 s and then fails; without one,
-    /// the level fails after 1 s. IsFailedNow blocks repeat fails, and only Start clears it.
+    /// the level fails after 1 s. IsFailedNow blocks repeat fails until Start or a watched video
+    /// clears it.
     /// </summary>
     void levelFailed()
     {
@@ -377,6 +378,9 @@ public class GameController : MonoBehaviour
     public void watchVideoResume()
     {
         Watchingvideo = true;
+        IsFailedNow = false;
+        CancelInvoke("MakeRealfail");
+        iTween.Stop(gameObject);
         prefailPg.gameObject.SetActive(false);
         Debug.Log("<------Ad-----> ");
     }

@@ -80,10 +80,10 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
 		
 		tile.GetComponent<LevelSObject>().isLock = 0;
 		// Assumes lvlButtons already holds at least 15 tiles, which CreateTiles builds; otherwise
-		// the index throws.
+		// the index throws. Tiles past the saved unlock count stay locked.
 		for(int i=1;i<=15;i++)
 		{
-			this.lvlButtons[i-1].isLock = 0;
+			this.lvlButtons[i-1].isLock = (i <= newCur) ? 0 : 1;
 		}
 		this.sliderScriptRef.isReady = true;
 		// Centres the newest unlocked level, e.g. newCur 4 at spacing 5 puts the slider at x =

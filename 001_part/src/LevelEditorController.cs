@@ -207,7 +207,7 @@ public class LevelEditorController : MonoBehaviour {
 		if(LevelParser.mee && LevelParser.mee.loadingscreen.activeSelf)
 			return;
 		
-		if(!MainView.nowinTestMode && MainView.nowinTestMode)
+		if(!MainView.nowinTestMode)
 		{
 			AllMenuController_BikeMaster.startwithPage = 2;
 			loading.LoadTheLevel("2StuntmasterMenu");	

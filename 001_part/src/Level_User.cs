@@ -144,7 +144,7 @@ Texture2D NewlevelscoreGui;
 
 		case 2:
 
-			if (System.Math.Abs(Leveltarget.roundedRestSeconds / 60) < 2 && System.Math.Abs(Leveltarget.roundedRestSeconds % 60) < 50)
+			if (System.Math.Abs(Leveltarget.roundedRestSeconds) < 110)
 			{
 				GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
 				timebonus = 3000;
@@ -157,9 +157,9 @@ Texture2D NewlevelscoreGui;
 			}
 				break;
 		case 3:
-			// Both parts must be under their limits together; 3:59 gets the lower bonus even
-			// though it is under four minutes.
-			if (System.Math.Abs(Leveltarget.roundedRestSeconds / 60) < 4 && System.Math.Abs(Leveltarget.roundedRestSeconds % 60) < 54)
+			// The whole time must be under 3:54; 3:59 gets the lower bonus even though it is
+			// under four minutes.
+			if (System.Math.Abs(Leveltarget.roundedRestSeconds) < 234)
 			{
 
 				GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";

@@ -22,7 +22,7 @@ public class Levelcomplete : MonoBehaviour {
 	Texture2D Quit,Publish,NewlevelscoreGui,Editlevel;
 	/// <summary>
 	/// Static, so these outlive this component. While i is nonzero, later instances skip the
-	/// one-time scaling and the time capture in Start. Home, Createnew and Replay set it back to 0.
+	/// one-time scaling and the time capture in Start. Home and Createnew set it back to 0.
 	/// </summary>
 	static int i=0,Publishcount=0;
 	static float Finalminutes,Finalseconds;
@@ -111,6 +111,24 @@ public class Levelcomplete : MonoBehaviour {
 		w=Screen.width;
 		h=Screen.height;
 		
+		// The IMGUI rects: the score panel on the left; the link, publish and terms on the right;
+		// the footer, home and coins along the top; More games and Edit level below the panel.
+		// Publishing slides them away.
+		LevelboxGui=new LTRect(w/11,w/8,w/3,w/2.75f);
+		LevelscoreGui=new LTRect(w/3.5f,w/5.65f,w/3,w/2.75f);
+		FlipscoreGui=new LTRect(w/3.5f,w/4.3f,w/3,w/2.75f);
+		TimebonusGui=new LTRect(w/3.5f,w/3.5f,w/3,w/2.75f);
+		TotalscoreGui=new LTRect(w/3.5f,w/2.9f,w/3,w/2.75f);
+		ConditionlinkGui=new LTRect(w/1.6f,w/8,w/7,w/20);
+		PublishGui=new LTRect(w/1.6f,w/3.5f,w/7,w/20);
+		TermsGui=new LTRect(w/1.6f,w/2.9f,w/7,w/20);
+		FooterGui=new LTRect(0,0,w,w/16);
+		HomeGui=new LTRect(w/40,0,w/16,w/16);
+		CoinsGui=new LTRect(0.75f*w,0,w/16,w/16);
+		TotalcoinsGui=new LTRect(0.8f*w,w/80,w/6,w/16);
+		MoregamesGui=new LTRect(0.2f*w,w/2.2f,w/6,w/20);
+		EditlevelGui=new LTRect(0.53f*w,w/2.2f,w/6,w/20);
+		
 		
 		Time.timeScale=1;
 		nowclick=false;
@@ -139,9 +157,10 @@ public class Levelcomplete : MonoBehaviour {
 		GameObject.Find("Timebonus").GetComponent<GUIText>().fontSize=Screen.width/35;
 		GameObject.Find("Flipsscore").GetComponent<GUIText>().fontSize=Screen.width/35;
 		GameObject.Find("Cash").GetComponent<GUIText>().fontSize=Screen.width/35;
-		// Keeps the smaller of the stored and current minute values. Seconds are compared on their
-		// own below. On the first pass after a reset, both already equal the current time.
-		if(Finalminutes<Mathf.Abs(Leveltarget.roundedRestSeconds/60))
+		// Keeps the stored time when it is shorter than the current one, else takes the current
+		// minutes and seconds. On the first pass after a reset, both already equal the current time.
+		bool keepbest=Finalminutes*60+Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds);
+		if(keepbest)
 		{
 			Finalminutes=Finalminutes;	
 		}
@@ -149,7 +168,7 @@ public class Levelcomplete : MonoBehaviour {
 		{
 			Finalminutes=Mathf.Abs(Leveltarget.roundedRestSeconds/60);
 		}
-		if(Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds%60))
+		if(keepbest)
 		{
 			Finalseconds=Finalseconds;	
 		}
@@ -159,7 +178,7 @@ public class Levelcomplete : MonoBehaviour {
 		}
 		
 		
-		// The bonus depends on the level distance. Minutes and seconds are tested separately, so
+		// The bonus depends on the level distance: a time under 0:40, 1:50 or 3:54 earns 3000, so
 		// for distance 1 a time of 0:39 earns 3000 and 0:45 earns 1000. For any other distance,
 		// neither timebonus nor the Timebonus text is set here.
 		switch (Menu.lvldistance) {
@@ -177,7 +196,7 @@ public class Levelcomplete : MonoBehaviour {
 			}
 			break;
 		case 2:
-			if((System.Math.Abs(Leveltarget.roundedRestSeconds/60))<2 && (System.Math.Abs(Leveltarget.roundedRestSeconds%60))<50)
+			if(System.Math.Abs(Leveltarget.roundedRestSeconds)<110)
 			{
 				GameObject.Find("Timebonus").GetComponent<GUIText>().text=	"3000";
 				timebonus=3000;
@@ -190,7 +209,7 @@ public class Levelcomplete : MonoBehaviour {
 			}	
 			break;	
 		case 3:
-			if((System.Math.Abs(Leveltarget.roundedRestSeconds/60))<4 && (System.Math.Abs(Leveltarget.roundedRestSeconds%60))<54)
+			if(System.Math.Abs(Leveltarget.roundedRestSeconds)<234)
 			{
 				GameObject.Find("Timebonus").GetComponent<GUIText>().text=	"3000";
 				timebonus=3000;
@@ -298,11 +317,10 @@ public class Levelcomplete : MonoBehaviour {
 			
 			iTween.MoveTo(publishpopup.gameObject,iTween.Hash("y", -0.5, "time", 0.5, "delay",0,"easetype", "easeOutExpo"));
 			iTween.MoveTo(publishtext.gameObject,iTween.Hash("y", -0.5, "time", 0.5, "delay",0,"easetype", "easeOutExpo"));
-			Leveleditretry();
+			Leveleditreplay();
 
 			hidebutton=false;
 			BodyTriggerCs.Islevelcompleted=false;
-			i=0;
 
 			
 			

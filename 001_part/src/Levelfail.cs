@@ -29,7 +29,8 @@ public class Levelfail : MonoBehaviour {
         // while Time.timeScale is 0.
         Bg.SetActive(false);
         Invoke("Enablebg", 0.5f);
-        gameObject.AddComponent<AudioSource>();
+        if (!GetComponent<AudioSource>())
+            gameObject.AddComponent<AudioSource>();
         GetComponent<AudioSource>().Play();
 
         pauseBtn.SetActive(false);

@@ -6,13 +6,12 @@ public class Rotatetrack : MonoBehaviour {
 	public string axisname;
 	public float rotationvalue;
 	public float tweentime;
-	Quaternion startrot;
+	System.Collections.Generic.Dictionary<Transform, Quaternion> startrot = new System.Collections.Generic.Dictionary<Transform, Quaternion>();
 	// Use this for initialization
 	void Start () {
-		// Only the last child's rotation is kept. The reset applies that one rotation to every
-		// child.
+		// Each child's rotation is kept, for the reset to put back.
 		foreach (Transform child in parent) {
-			startrot = child.rotation;
+			startrot[child] = child.rotation;
 				}
 	}
 	void OnCollisionEnter(Collision col){
@@ -33,7 +32,7 @@ public class Rotatetrack : MonoBehaviour {
 	IEnumerator waitforreset(){
 		yield return new WaitForSeconds(10f);
 		foreach (Transform child in parent) {
-			child.rotation = startrot;
+			child.rotation = startrot[child];
 		}
 	}
 }

@@ -8,8 +8,7 @@ public class UserLevel_BM : MonoBehaviour {
 	public GameObject tick;
 	private string levelNameString = string.Empty;
 	/// <summary>
-	/// Fills one list row. Contains is a substring test, so any played name that includes this
-	/// level's name also shows the tick.
+	/// Fills one list row; the tick shows when this level's name is one of the played names.
 	/// </summary>
 	public void TimeMsg(LVO voo)
 	{
@@ -17,7 +16,7 @@ public class UserLevel_BM : MonoBehaviour {
 		levelNameString = voo.levelname;
 		Name.text = voo.uname;
 		totalPlays.text = "Plays   "+voo.played;
-		if(PlayerPrefs.GetString("iplayedtheselevels",string.Empty).Contains(voo.levelname))
+		if(System.Array.IndexOf(PlayerPrefs.GetString("iplayedtheselevels",string.Empty).Split('_'), voo.levelname) >= 0)
 		{
               tick.SetActive(true);
 			

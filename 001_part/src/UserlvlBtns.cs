@@ -15,7 +15,7 @@ public class UserlvlBtns : MonoBehaviour {
 	void Start ()
 	{
 		// Group2 begins faded out, so only the first tab group shows.
-		iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01, "easytype" , "easeInExpo"));
+		iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01, "easetype" , "easeInExpo"));
 		
 	}
 	
@@ -55,15 +55,15 @@ public class UserlvlBtns : MonoBehaviour {
 			//moves tab group
 			if(GameObject.Find("nextDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				iTween.MoveTo(GameObject.Find("Group1").gameObject , iTween.Hash("x", -1f , "time", 0.8f, "delay", 0.05, "easytype" , "easeInExpo"));
-				iTween.MoveTo(GameObject.Find("Group2").gameObject , iTween.Hash("x", 0.1282493f , "time", 0.8f, "delay", 0.05, "easytype" , "easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.05, "easytype" , "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1").gameObject , iTween.Hash("x", -1f , "time", 0.8f, "delay", 0.05, "easetype" , "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2").gameObject , iTween.Hash("x", 0.1282493f , "time", 0.8f, "delay", 0.05, "easetype" , "easeOutExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0.05, "easetype" , "easeInExpo"));
 			}
 			if(GameObject.Find("prevDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				iTween.MoveTo(GameObject.Find("Group2").gameObject , iTween.Hash("x", 1.19058f , "time", 0.8f, "delay", 0.05, "easytype" , "easeInExpo"));
-				iTween.MoveTo(GameObject.Find("Group1").gameObject , iTween.Hash("x", 0.1282493f , "time", 0.8f, "delay", 0.05, "easytype" , "easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.1, "easytype" , "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2").gameObject , iTween.Hash("x", 1.19058f , "time", 0.8f, "delay", 0.05, "easetype" , "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1").gameObject , iTween.Hash("x", 0.1282493f , "time", 0.8f, "delay", 0.05, "easetype" , "easeOutExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject , iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.1, "easetype" , "easeInExpo"));
 			}
 			
 			

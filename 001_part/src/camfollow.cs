@@ -34,9 +34,8 @@ public class camfollow : MonoBehaviour {
 		// FindWithTag runs several times per frame; a missing "Player" throws here.
 		Vector3 targetPos = new Vector3(GameObject.FindWithTag ("Player").transform.position.x, GameObject.FindWithTag ("Player").transform.position.y,GameObject.FindWithTag ("Player").transform.position.z);
 		Player1.transform.position=Vector3.Lerp(Player1.transform.position,targetPos,5*Time.deltaTime);
-		// rotation.x/y/z are quaternion parts in the range -1 to 1, not degrees, so this gives
-		// near-zero Euler angles.
-		Player1.transform.eulerAngles=new Vector3(Player1.transform.rotation.x,GameObject.FindWithTag ("Player").transform.rotation.y,Player1.transform.rotation.z);
+		// The pivot takes the player's yaw and keeps its own pitch and roll.
+		Player1.transform.eulerAngles=new Vector3(Player1.transform.eulerAngles.x,GameObject.FindWithTag ("Player").transform.eulerAngles.y,Player1.transform.eulerAngles.z);
 		// Holding P or O changes the orbit angle by one degree each frame, so the speed depends on
 		// frame rate.
 		if (Input.GetKey (KeyCode.P)) {

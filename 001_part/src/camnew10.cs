@@ -35,8 +35,8 @@ public class camnew10 : MonoBehaviour {
 			// the camera.
 			fixedDist = Vector3.Distance(mainCamera.transform.position,hit.transform.position);
 		}
-		// Dragging only happens while the cursor stays over the selected body and "Drag Button" is
-		// held; that axis must exist in the Input settings.
+		// Dragging happens while "Drag Button" is held, and with NeedMouseOver only while the
+		// cursor stays over the selected body; that axis must exist in the Input settings.
 		if (NeedMouseOver)
 		{
 			if (!Physics.Raycast(ray, out hit, 100)) return;
@@ -46,6 +46,8 @@ public class camnew10 : MonoBehaviour {
 				if (selectedObject != null)
 					DragObject(selectedObject);
 		}
+		else if (selectedObject != null && Input.GetButton("Drag Button"))
+			DragObject(selectedObject);
 	}
 	
 	void DragObject(GameObject go)

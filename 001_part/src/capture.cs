@@ -43,6 +43,7 @@ public IEnumerator Capturedata1(bool Snap = false )
 	if(Count<2){
 	Count++;
 	print("Count"+Count);
+			if(tex[Count]) Destroy(tex[Count]);
 			tex[Count] = new Texture2D(Mathf.CeilToInt((Screen.width/1.75f)),Mathf.CeilToInt(Screen.height),TextureFormat.RGB24, false);
 			// ReadPixels must wait for the end of the frame, once rendering is done.
 			yield return new WaitForEndOfFrame();

@@ -57,8 +57,9 @@ public class circleComponent1 : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
 		if (col.gameObject.name == "front wheel") {
 		}
-		// Any collision starts the timer, not only one from the front wheel; repeated hits start
-		// overlapping coroutines.
+		// Any collision starts the timer, not only one from the front wheel; a repeated hit
+		// restarts it.
+		StopCoroutine("delaytoRotate");
 		StartCoroutine("delaytoRotate");
 	}
 	void OnTriggerEnter2D(Collider2D col)
@@ -71,6 +72,7 @@ public class circleComponent1 : MonoBehaviour {
 		{
 		}
 		// Both wheel names and any other collider start the timer too.
+		StopCoroutine("delaytoRotate");
 		StartCoroutine("delaytoRotate");
 	}
 

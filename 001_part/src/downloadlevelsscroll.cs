@@ -22,13 +22,15 @@ public class downloadlevelsscroll : MonoBehaviour {
 	{
 		string[] bb = PlayerPrefs.GetString ("ulevels").Split('_');
 		print ("user player pref=="+PlayerPrefs.GetString ("ulevels"));
-		// No length filter here, so an empty pref still makes one tile with an empty name.
+		// Entries of two characters or fewer, such as the one entry of an empty pref, are skipped.
 		for (int i = 0; i < bb.Length; i++) {
+			if(bb[i].Length>2){
 						// Uses the same 1/5.3 spacing as the created-levels row.
 						GameObject obj =  Instantiate(Resources.Load("Downloadlevelsicon"),new Vector3(0.01f+i/5.3f,0.01f,1),Quaternion.identity)as GameObject;
 						obj.name = "tile" + (i + 1);
 						obj.transform.parent=downloadbuttonsholder.transform;
 						obj.GetComponent<prevDonloaded>().levelName = bb[i];
+			}
 				}
 		}
 

@@ -29,9 +29,8 @@ public float secsToWait = 0.4f;
 	IEnumerator delaytoFall() {
 
 				yield return new WaitForSeconds(secsToWait);
-				// Checks this object but adds to the parent, so every new hit adds another
-				// Rigidbody to a parent that lacks one here.
-				if (gameObject.GetComponent<Rigidbody>() == null) 
+				// The parent gets one Rigidbody, on the first hit.
+				if (transform.parent.gameObject.GetComponent<Rigidbody>() == null) 
 					{
 						transform.parent.gameObject.AddComponent<Rigidbody> ();
 					}

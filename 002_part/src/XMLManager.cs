@@ -88,8 +88,12 @@ public class XMLManager : MonoBehaviour
             }
             finally
             {
+                // A feed that does not parse leaves no node; its flag is set as for a failed download.
                 MenuAdNode = xmlDoc.SelectSingleNode("GameData");
-                ReadAllCommonXmlDataNew();
+                if (MenuAdNode != null)
+                    ReadAllCommonXmlDataNew();
+                else
+                    LoadingMenuAd2 = true;
             }
         }
     }
@@ -191,7 +195,13 @@ public class XMLManager : MonoBehaviour
             finally
             {
                 MainMenuAdNode = xmlDoc.SelectSingleNode("games");
-                ReadMenuAdXmlData();
+                if (MainMenuAdNode != null)
+                    ReadMenuAdXmlData();
+                else
+                {
+                    LoadingMenuAd1 = true;
+                    LoadingExit = true;
+                }
             }
         }
     }
@@ -236,6 +246,10 @@ public class XMLManager : MonoBehaviour
         if (MenuAdImgLink != string.Empty && !IsShowNewMenuAd)
         {
             StartCoroutine(LoadMenuAd());
+        }
+        else
+        {
+            LoadingMenuAd1 = true;
         }
     }
     IEnumerator LoadMenuAd()

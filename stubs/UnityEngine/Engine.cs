@@ -275,6 +275,11 @@ namespace UnityEngine
 			return co;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner, string method)
+		{
+			foreach (Coroutine co in coroutines) if (co.owner == owner && co.method == method) co.finished = true;
+		}
+
 		/// <summary>Runs the coroutine to its next yield; a yielded iterator runs at once as a nested step.</summary>
 		static void Step(Coroutine co)
 		{

@@ -159,7 +159,13 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, methodName, Engine.NoArgument)); }
+		public Coroutine StartCoroutine(string methodName)
+		{
+			Coroutine co = Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, methodName, Engine.NoArgument));
+			if (co != null) co.method = methodName;
+			return co;
+		}
+		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -232,6 +238,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
+		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waitingOn;
 		internal float resumeAt;
