@@ -1,4 +1,4 @@
-// Level editor, scene "LevelEditor", and user levels, scenes "Menu" and "LEVEL_USERS": jobs 14 to 20
+// Level editor, scene "LevelEditor", and user levels, scenes "Menu" and "LEVEL_USERS",
 // and the progress, time-bonus, publish, tab and click-delay rules they rest on.
 using System.Linq;
 using UnityEngine;
@@ -23,7 +23,7 @@ public class EditorTests : GameTest
 
 	static int Plays(string code) { return LevelServer.List(1, int.MaxValue).Find(l => l.code == code).plays; }
 
-	// ---- job 14 and the progress rule ----
+	// ---- a finished test drive and the progress rule ----
 
 	[Fact]
 	public void AFinishedTestDriveFromTheBoardAdvancesProgressAndPublishesTheLevel()
@@ -85,7 +85,7 @@ public class EditorTests : GameTest
 		NoExceptions();
 	}
 
-	// ---- job 15 ----
+	// ---- a failed test drive ----
 
 	[Fact]
 	public void ACrashDuringATestDriveClearsTheBikeAndReturnsToEditing()
@@ -118,7 +118,7 @@ public class EditorTests : GameTest
 		NoExceptions();
 	}
 
-	// ---- job 16 ----
+	// ---- the editor tutorial ----
 
 	[Fact]
 	public void TheTutorialDisablesButtonsShowsTheFirstHintAndTheFinishAdvancesIt()
@@ -184,7 +184,7 @@ public class EditorTests : GameTest
 		Assert.Null(GameObject.Find("MenuPage"));
 	}
 
-	// ---- job 17 and its rules ----
+	// ---- the legacy results and publishing, and their rules ----
 
 	[Fact]
 	public void TheLegacyFinishScoresTheRunAndPublishAndShareCarryTheCode()
@@ -340,7 +340,7 @@ public class EditorTests : GameTest
 		NoExceptions();
 	}
 
-	// ---- job 18 and the tab rules ----
+	// ---- the user-levels popup and the tab rules ----
 
 	[Fact]
 	public void ATabListsTheServerLevelsFromItsNumberAndATilePlaysItsLevel()
@@ -395,7 +395,7 @@ public class EditorTests : GameTest
 		NoExceptions();
 	}
 
-	// ---- job 19 ----
+	// ---- created and downloaded level rows ----
 
 	[Fact]
 	public void CreatedRowsComeFromTheSavedCodesAndATapPlaysThatLevel()
@@ -440,7 +440,7 @@ public class EditorTests : GameTest
 		NoExceptions();
 	}
 
-	// ---- job 20 and the click delay ----
+	// ---- a finished user level and the click delay ----
 
 	[Fact]
 	public void AFinishedUserLevelShowsFireworksThenItsResultsAndNextMovesOn()

@@ -1,4 +1,4 @@
-// Legacy stunt levels, scenes "LEVEL<n>" and "NewLevelComplete": jobs 21 to 31 and the results rules.
+// Legacy stunt levels, scenes "LEVEL<n>" and "NewLevelComplete", with the results rules.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,7 +26,7 @@ public class LegacyTests : GameTest
 
 	static void Pause() { Do("wait 3.1", PauseButton, "wait 1.1"); }
 
-	// ---- job 21: the level's screen ----
+	// ---- the level's screen ----
 
 	[Fact]
 	public void TheTimerLabelStartsAtATapAndShowsMinutesAndSeconds()
@@ -164,7 +164,7 @@ public class LegacyTests : GameTest
 		Assert.Equal(2, Motorcycle_Controller.score);
 	}
 
-	// ---- job 22: the finish line ----
+	// ---- the finish line ----
 
 	[Fact]
 	public void TheFrontWheelAtTheFinishFiresFireworksAndOpensTheResults()
@@ -217,7 +217,7 @@ public class LegacyTests : GameTest
 		Assert.Equal("LEVEL1", Scene());
 	}
 
-	// ---- job 23: the results ----
+	// ---- the results ----
 
 	static void Results(int score, int flips, int rest, int cash)
 	{
@@ -300,7 +300,7 @@ public class LegacyTests : GameTest
 		Assert.False(Menu.Iscreatenew);
 	}
 
-	// ---- jobs 24 to 31 ----
+	// ---- track pieces, cameras, scenery, skins, capture, fitting and small starts ----
 
 	static float Turned(float from, float to) { return ((to - from) % 360f + 360f) % 360f; }
 

@@ -1,4 +1,4 @@
-// BikeMaster menu, scene "2StuntmasterMenu": jobs 6 to 13 and the tile lock, bike lock, fee and feed rules.
+// BikeMaster menu, scene "2StuntmasterMenu", with the tile lock, bike lock, fee and feed rules.
 using System;
 using System.Collections.Generic;
 using System.IO;

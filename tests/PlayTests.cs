@@ -1,4 +1,4 @@
-// BikeMaster play, scene "1GamePlay": jobs 1 to 5 and the score, unlock and reward rules.
+// BikeMaster play, scene "1GamePlay", with the score, unlock and reward rules.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
