@@ -333,13 +333,13 @@ public class Levelcomplete : MonoBehaviour {
 			// name.
 			if(GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture.name=="Select")
 			{
-				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=(Texture2D)Resources.Load("Leveleditortexture/Deselect" ) as Texture2D;
+				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=Resources.Load("Leveleditortexture/Deselect" ) as Texture2D;
 				TermsAccepted=false;
 				iTween.FadeTo(GameObject.Find("Fb"),iTween.Hash( "alpha",.2,"time", .25, "delay",.3,"easetype", "easeOutExpo"));
 			}
 			else
 			{
-				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=(Texture2D)Resources.Load("Leveleditortexture/Select" ) as Texture2D;
+				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=Resources.Load("Leveleditortexture/Select" ) as Texture2D;
 				// Accepting the terms again restarts the publish count.
 				Publishcount=0;
 				TermsAccepted=true;
@@ -495,13 +495,13 @@ public class Levelcomplete : MonoBehaviour {
 			
 			if(TermsAccepted==true)
 			{
-				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=(Texture2D)Resources.Load("Leveleditortexture/Deselect" ) as Texture2D;
+				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=Resources.Load("Leveleditortexture/Deselect" ) as Texture2D;
 				TermsAccepted=false;
 				iTween.FadeTo(GameObject.Find("Fb"),iTween.Hash( "alpha",.2,"time", .25, "delay",.3,"easetype", "easeOutExpo"));
 			}
 			else
 			{
-				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=(Texture2D)Resources.Load("Leveleditortexture/Select" ) as Texture2D;
+				GameObject.Find("Selectbutton").GetComponent<GUITexture>().texture=Resources.Load("Leveleditortexture/Select" ) as Texture2D;
 				Publishcount=0;
 				TermsAccepted=true;
 				iTween.FadeTo(GameObject.Find("Fb"),iTween.Hash( "alpha",.5 ,"time", .25, "delay",.3,"easetype", "easeInExpo"));

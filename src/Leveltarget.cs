@@ -288,7 +288,7 @@ public class Leveltarget : MonoBehaviour
         {
             // Sizes come from Screen.width. At 1280 px wide the button sits at x ≈ 1207.5, y 13
             // (integer division), and is 64×64.
-            if (GUI.Button(new Rect((float)(Screen.width / 1.06f), (float)(Screen.width / 96), (float)(Screen.width / 20), (float)(Screen.width / 20)), pausetex, style))
+            if (GUI.Button(new Rect(Screen.width / 1.06f, Screen.width / 96, Screen.width / 20, Screen.width / 20), pausetex, style))
             {
                 ispaused = true;
 
@@ -341,7 +341,7 @@ public class Leveltarget : MonoBehaviour
                 displaySeconds = System.Math.Abs(roundedRestSeconds % 60);
                 displayMinutes = System.Math.Abs(roundedRestSeconds / 60);
                 text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-                GUI.Label(new Rect(((float)Screen.width / 1.18f), ((float)Screen.width / 48f), Screen.width / 3.5f, Screen.width / 3.5f), text, myStyle);
+                GUI.Label(new Rect(Screen.width / 1.18f, Screen.width / 48f, Screen.width / 3.5f, Screen.width / 3.5f), text, myStyle);
             }
         }
     }

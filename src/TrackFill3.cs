@@ -9,7 +9,6 @@ public class TrackFill3 : MonoBehaviour {
 	public string axisToMove;
 	public GameObject[] objectToMove;
 	public GameObject[] refObject;
-	int  aa;
 	public float timeTravel = 1f;
 	public float distanceToMaintain = 5f;
 
@@ -29,9 +28,6 @@ public class TrackFill3 : MonoBehaviour {
 
 			for(int i = 0; i < objectToMove.Length; i++)
 			{
-				  aa = i;
-				if(aa ==0)
-				aa =1;
 				// Each piece starts 0.2 s after the one before, e.g. i = 3 waits 0.6 s.
 				iTween.MoveTo(objectToMove[i],iTween.Hash(axisToMove, refObject[i].transform.position.x,"time",timeTravel,"delay",i*0.2f));
 
@@ -42,10 +38,6 @@ public class TrackFill3 : MonoBehaviour {
 
 			for(int i = 0; i < objectToMove.Length; i++)
 			{
-				aa = i;
-				if(aa ==0)
-					aa =1;
-				
 				iTween.MoveTo(objectToMove[i],iTween.Hash(axisToMove, refObject[i].transform.position.y,"time",timeTravel,"delay",i*0.2f));
 			}
 			break;
@@ -54,10 +46,6 @@ public class TrackFill3 : MonoBehaviour {
 
 			for(int i = 0; i < objectToMove.Length; i++)
 			{
-				aa = i;
-				if(aa ==0)
-					aa =1;
-				
 				iTween.MoveTo(objectToMove[i],iTween.Hash(axisToMove, refObject[i].transform.position.z,"time",timeTravel,"delay",i*0.2f));
 		
             }
