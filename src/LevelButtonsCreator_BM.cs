@@ -98,13 +98,13 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
 
 		// Default unlock count when nothing is saved, so level 1 is always open.
 		totalLvls = 1;
-        int nosLunloced = PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, totalLvls);
+        int unlockedCount = PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, totalLvls);
 		
 		if(SelectWorld_BM.selectedWorld == 1){
-            nosLunloced = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, totalLvls);
+            unlockedCount = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, totalLvls);
 		}else{
 			if(SelectWorld_BM.selectedWorld == 2){
-                nosLunloced = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, totalLvls);	
+                unlockedCount = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, totalLvls);	
 			}
 		}
 		
@@ -129,7 +129,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
 
 			// i is the zero-based index of level i + 1, so a saved count of 3 leaves levels 1 to 3
 			// open.
-			if(i< (nosLunloced)){
+			if(i< (unlockedCount)){
 				newTile.GetComponent<LevelSObject>().isLock = 0;
 			}
 			else {
@@ -141,7 +141,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
 		
 		
 		this.sliderScriptRef.isReady = true;
-		currentLevelDistance= -spaceBetween * (nosLunloced-1);
+		currentLevelDistance= -spaceBetween * (unlockedCount-1);
         Vector3 newPos2 = sliderScriptRef.Slider.transform.position;
         newPos2.x = currentLevelDistance;
 		sliderScriptRef.Slider.transform.position = newPos2;

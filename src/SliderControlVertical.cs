@@ -38,11 +38,11 @@ public class SliderControlVertical : MonoBehaviour {
 		foreach(LevelServer.Level level in LevelServer.List(first, tilesPerPage)){
 			GameObject row = (GameObject)Instantiate(tile, new Vector3(0.1f, 0.8f - i * spaceBetween, 1), Quaternion.identity);
 			row.transform.parent = levelBoard.transform;
-			LVO voo = new LVO();
-			voo.levelname = level.code;
-			voo.uname = level.maker;
-			voo.played = level.plays.ToString();
-			row.SendMessage("TimeMsg", voo);
+			LVO entry = new LVO();
+			entry.levelname = level.code;
+			entry.uname = level.maker;
+			entry.played = level.plays.ToString();
+			row.SendMessage("TimeMsg", entry);
 			tiles.Add(row);
 			i++;
 		}

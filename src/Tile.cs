@@ -41,12 +41,12 @@ public class Tile : MonoBehaviour {
     /// <summary>
     /// Fills this tile from one level record.
     /// </summary>
-    public void TimeMsg(LVO voo)
+    public void TimeMsg(LVO entry)
     {
-        levelName.text = "LEVEL CODE: " + voo.levelname;
-        levelNameString = voo.levelname;
-        playerName.text = voo.uname;
-        playedCount.text = "Plays: " + voo.played;
+        levelName.text = "LEVEL CODE: " + entry.levelname;
+        levelNameString = entry.levelname;
+        playerName.text = entry.uname;
+        playedCount.text = "Plays: " + entry.played;
         allstarsHide();
 
     }

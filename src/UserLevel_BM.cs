@@ -10,13 +10,13 @@ public class UserLevel_BM : MonoBehaviour {
 	/// <summary>
 	/// Fills one list row; the tick shows when this level's name is one of the played names.
 	/// </summary>
-	public void TimeMsg(LVO voo)
+	public void TimeMsg(LVO entry)
 	{
-		Code.text= string.Empty + voo.levelname;
-		levelNameString = voo.levelname;
-		Name.text = voo.uname;
-		totalPlays.text = "Plays   "+voo.played;
-		if(System.Array.IndexOf(PlayerPrefs.GetString("iplayedtheselevels",string.Empty).Split('_'), voo.levelname) >= 0)
+		Code.text= string.Empty + entry.levelname;
+		levelNameString = entry.levelname;
+		Name.text = entry.uname;
+		totalPlays.text = "Plays   "+entry.played;
+		if(System.Array.IndexOf(PlayerPrefs.GetString("iplayedtheselevels",string.Empty).Split('_'), entry.levelname) >= 0)
 		{
               tick.SetActive(true);
 			

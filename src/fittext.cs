@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class fittext : MonoBehaviour {
 
-	GUITexture aa;
+	GUITexture fitted;
 
 	void Start () {
 		// Children of "NewLevelComplete" keep their plain name; others become e.g. "Homea_Panel".
 		if(transform .parent != null && transform .parent.name != "NewLevelComplete") 
 			name = name + "a_" + transform .parent.name;
-		aa = GUIItils.FindAndFit (name);
+		fitted = GUIItils.FindAndFit (name);
 		if(name == "Home")
 		{
 		}
