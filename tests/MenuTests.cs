@@ -17,7 +17,7 @@ public class MenuTests : GameTest, IDisposable
 	static string Scene() { return SceneManager.GetActiveScene().name; }
 	static int Count(string name) { return Engine.SceneObjects().FindAll(g => g.name == name).Count; }
 	static LevelSObject Tile(int level) { return LevelButtonsCreator_BM.mee.lvlButtons[level - 1]; }
-	static void Tap(LevelSObject tile) { tile.GetComponent<Button>().onClick.Invoke(); Player.Wait(0.02f); }
+	static void Tap(LevelSObject tile) { tile.GetComponent<Button>().onClick.Invoke(); Player.Wait(Player.FrameTime); }
 	static Vector3 CameraAt() { return Camera.main.transform.position; }
 	static XMLManager Feeds() { return XMLManager.instance; }
 
